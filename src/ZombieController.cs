@@ -1,0 +1,93 @@
+using UnityEngine;
+using System.Collections;
+using System.Collections.Generic;
+
+public class ZombieController : MonoBehaviour {
+
+    public GameObject[] zombie;
+    GameObject ARtargetobj;
+    public Vector3 spawnValues;
+    bool ZombieCount;
+    public float startWait;
+    public float interval;
+    /// <summary>
+    /// Static, so the count is shared by all instances and outlives the scene unless reset
+    /// elsewhere.
+    /// </summary>
+    public static int allCharacterCount;
+    GameObject ARZombieGen;
+
+    private int maxAvailableZombie = 1;
+
+    // Use this for initialization
+    IEnumerator Start () {
+        ARtargetobj = GameObject.Find("ARTarget");
+        ZombieCount = true;
+        yield return new WaitForSeconds(startWait);
+        ZombieCount = false;
+        ARZombieGen = GameObject.Find("ARZombieGen");
+    }
+	
+	// Update is called once per frame
+	void Update () {
+        // Spawns only when not paused, not failed and not in the active Endless state. ZombieCount
+        // blocks a new wave until the current one ends.
+        if (ZombieCount==false && PauseEndlesswithoutAR._isPaused_E==false && ARtargetobj.GetComponent<ARTargetPoint>().isfailed == false && Vuforia.DefaultTrackableEventHandlerEndless.IsInActiveEndless == false)
+        {
+            if (ZombieCount == false)
+            {
+                StartCoroutine(SpawnWaves()); 
+                ZombieCount = true; 
+            }
+        }
+    }
+    IEnumerator SpawnWaves()
+    {
+        // One zombie per wave, then a wait of interval before ZombieCount is released.
+        for (int i = 0; i < 1; i++)
+        {
+            // Integer Random.Range excludes its max, so the last child is never chosen.
+            int index = Random.Range(0, transform.childCount - 1);
+            Vector3 spawnPosition = new Vector3(this.transform.GetChild(index).transform.position.x, spawnValues.y - 3, this.transform.GetChild(index).transform.position.z);
+            GameObject toInstantiate = GetTargetZombie();
+            GameObject newzombie = Instantiate(toInstantiate, spawnPosition, Quaternion.Euler(0, 180, 0)) as GameObject;
+            newzombie.transform.parent = ARZombieGen.transform;
+            allCharacterCount++;
+            yield return new WaitForSeconds(interval);
+
+        }
+        ZombieCount = false;
+    }
+
+    GameObject GetTargetZombie(){
+        // More prefab types unlock as total spawns grow, e.g. 30 spawns uses zombie[0..2]. The
+        // zombie array needs at least six entries.
+        if (allCharacterCount > 70)
+        {
+            maxAvailableZombie = 6;
+        }
+        else if (allCharacterCount > 55)
+        {
+            maxAvailableZombie = 5;
+        }
+        else if (allCharacterCount > 40)
+        {
+            maxAvailableZombie = 4;
+        }
+        else if (allCharacterCount > 25)
+        {
+            maxAvailableZombie = 3;
+        }
+        else if (allCharacterCount > 10)
+        {
+            maxAvailableZombie = 2;
+        }
+
+        List<GameObject> zombieS = new List<GameObject>();
+        for (int i = 0; i < maxAvailableZombie; i++)
+        {
+            zombieS.Add(zombie[i]);
+        }
+        return zombieS[Random.Range(0, zombieS.Count)];
+    }
+}
