@@ -88,6 +88,11 @@ public class FailScript : MonoBehaviour {
 	}
 	public void NextToSeeTaskResult()
     {
+		// As CompleteScript does for the complete panel; TaskAssignScript.Next_Click then replays the mission.
+		_IsFailed = true;
+		iTween.MoveTo (gameObject, iTween.Hash ("position", new Vector3 (-50, gameObject.transform.position.y, 0), "time", 0.3f, "easetype", iTween.EaseType.easeOutBack));
+		iTween.ScaleTo (TaskResult, iTween.Hash ("scale", new Vector3 (1f, 1f, 1f), "time", 1f, "easetype", iTween.EaseType.easeOutElastic));
+		iTween.MoveTo (TaskResult, iTween.Hash ("position", new Vector3 (0, TaskResult.transform.position.y, 0), "time", 0.3f, "easetype", iTween.EaseType.easeOutBack));
     }
 	public void WatchVideo(){
 		UnityAds._UnityAdInstance.UnityRewardedAds ();

@@ -14,5 +14,6 @@ public class ScrollBehaviour : MonoBehaviour {
 	void LateUpdate() 
 	{
 		uvOffset += (uvAnimationRate * Time.deltaTime);
+		GetComponent<Renderer>().materials[materialIndex].SetTextureOffset(textureName, uvOffset);
 	}
 }

@@ -1,0 +1,26 @@
+using UnityEngine;
+
+namespace Vuforia
+{
+	/// <summary>
+	/// On the endless scene's image target. In AR mode IsInActiveEndless is true while the poster is
+	/// not tracked, which holds the waves.
+	/// </summary>
+	public class DefaultTrackableEventHandlerEndless : MonoBehaviour, ITrackableEventHandler
+	{
+		public static bool IsInActiveEndless;
+
+		void Start ()
+		{
+			GetComponent<TrackableBehaviour> ().RegisterTrackableEventHandler (this);
+			IsInActiveEndless = PlayerPrefs.GetString ("AR") == "ON";
+		}
+
+		public void OnTrackableStateChanged (TrackableBehaviour.Status previousStatus, TrackableBehaviour.Status newStatus)
+		{
+			if (PlayerPrefs.GetString ("AR") == "ON") {
+				IsInActiveEndless = !(newStatus == TrackableBehaviour.Status.DETECTED || newStatus == TrackableBehaviour.Status.TRACKED || newStatus == TrackableBehaviour.Status.EXTENDED_TRACKED);
+			}
+		}
+	}
+}
