@@ -72,7 +72,9 @@ namespace Player
 
         static void Click(string name)
         {
-            var button = PlayerLoop.SceneComponents<UIButton>().FirstOrDefault(b => b.name == name && b.gameObject.activeInHierarchy);
+            // NAME, or PARENT/NAME where two buttons share a name.
+            var button = PlayerLoop.SceneComponents<UIButton>().FirstOrDefault(b => b.gameObject.activeInHierarchy
+                && (b.name == name || b.transform.parent != null && b.transform.parent.name + "/" + b.name == name));
             var collider = button?.GetComponent<BoxCollider>();
             if (button == null) Console.WriteLine("no button " + name);
             else if (!button.enabled || (collider != null && !collider.enabled)) Console.WriteLine(name + " does not respond");

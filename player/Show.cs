@@ -42,6 +42,8 @@ namespace Player
                     parts.Add("sprite " + sprite.spriteName + (sprite.fillAmount < 1f ? " fill " + sprite.fillAmount.ToString("0.00", CultureInfo.InvariantCulture) : ""));
                 var sr = go.GetComponent<SpriteRenderer>();
                 if (sr != null && sr.enabled && sr.sprite != null) parts.Add("sprite " + sr.sprite.name);
+                var button = go.GetComponent<UIButton>();
+                if (button != null && !button.enabled) parts.Add("disabled");
                 var animator = go.GetComponent<Animator>();
                 if (animator != null && animator.state != null) parts.Add("animation " + animator.state);
                 var menu = go.GetComponent<MenuBase>();

@@ -73,7 +73,7 @@ namespace UnityEngine
             foreach (var c in Live())
             {
                 var (min, max) = c.Bounds();
-                if (max.x - min.x <= 0 || max.y - min.y <= 0 || max.z - min.z <= 0) continue;
+                if (max.x - min.x <= 0) continue;
                 float near = 0, far = float.MaxValue;
                 bool miss = false;
                 for (int i = 0; i < 3 && !miss; i++)
