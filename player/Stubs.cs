@@ -2,7 +2,6 @@ namespace Player
 {
     static partial class Scenes
     {
-        static void Mission(int n) { }
         static void Endless(bool ar) { }
         static void FacebookMenu(string type) { }
     }

@@ -38,7 +38,7 @@ namespace UnityEngine
             copy.name = source.name + "(Clone)";
             place?.Invoke(copy);
             foreach (var pair in map)
-                if (pair.Key is Component from) GameObject.CopyFields(from, (Component)pair.Value, map);
+                if (pair.Key is Component from && from is not Transform) GameObject.CopyFields(from, (Component)pair.Value, map);
             PlayerLoop.Awaken(copy);
             return (T)map[original];
         }

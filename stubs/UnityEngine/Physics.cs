@@ -63,6 +63,9 @@ namespace UnityEngine
         static List<Collider> Live() => PlayerLoop.SceneComponents<Collider>()
             .Where(c => !c.destroyed && c.enabled && c.gameObject.activeInHierarchy).ToList();
 
+        // A new object takes part in physics once its scripts have started, as in Unity.
+        static bool Started(Collider c) => c.gameObject.components.OfType<MonoBehaviour>().All(mb => mb.started || !mb.enabled);
+
         public static bool Raycast(Ray ray, out RaycastHit hit) => Raycast(ray.origin, ray.direction, out hit);
 
         /// <summary>The ray's length is not limited; the nearest enabled collider is hit.</summary>
@@ -107,7 +110,7 @@ namespace UnityEngine
         /// <summary>Sends OnTriggerEnter or OnCollisionEnter to both sides once, when an overlap begins.</summary>
         internal static void Step()
         {
-            var live = Live();
+            var live = Live().Where(Started).ToList();
             var now = new HashSet<(Collider, Collider)>();
             for (int i = 0; i < live.Count; i++)
             {
