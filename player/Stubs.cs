@@ -1,8 +1,0 @@
-namespace Player
-{
-    static partial class Scenes
-    {
-        static void Endless(bool ar) { }
-        static void FacebookMenu(string type) { }
-    }
-}
