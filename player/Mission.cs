@@ -83,7 +83,7 @@ namespace Player
             for (int i = 0; i < 3; i++)
             {
                 float x = -8 + 8 * i;
-                var body = Obj("HumanBody" + (i + 1), humans, x, 0.5f, 10);
+                var body = Obj("HumanBody" + (i + 1), humans, x, 0.5f, 3);
                 body.SpriteArt("human");
                 var human = Obj("Human" + (i + 1), body, 0, 0, 0, "targetcollider");
                 human.Box(2, 2, 2);
@@ -93,9 +93,9 @@ namespace Player
                     a.clips["humandeath"] = Clip("HumanDeath", 1);
                 });
                 human.Add<HumanTarget>(h => { h.bloodeffect = blood; h.afterHumanDeadParticle = deathParticle; });
-                Obj("humanhealthbar" + (i + 1), Obj("HumanBar" + (i + 1), null, x, 3, 10));
-                Obj("healthValue" + (i + 1), null, x, 4, 10).Add<TextMesh>(t => t.text = health[i].ToString());
-                Obj(pointNames[i], points, x, 0.5f, 10);
+                Obj("humanhealthbar" + (i + 1), Obj("HumanBar" + (i + 1), null, x, 3, 3));
+                Obj("healthValue" + (i + 1), null, x, 4, 3).Add<TextMesh>(t => t.text = health[i].ToString());
+                Obj(pointNames[i], points, x, 0.5f, 3);
             }
             Obj("TotalHumanHealthValue").Add<TextMesh>(t => t.text = "1000");
             var levelFail = Sprite("LevelFail", ui, "level failed", 0, 20);
@@ -192,7 +192,7 @@ namespace Player
 
             // Waves of zombies from 40 spawn points on the far side of the field.
             var aatma = Effect("AatmaParticle");
-            var spawner = Obj("SpawnZombies", null, 0, 0.5f, 40);
+            var spawner = Obj("SpawnZombies", null, 0, 0.5f, 35);
             for (int i = 0; i <= 40; i++) Obj("SpawnPoint" + i, spawner, -30 + 1.5f * i, 0, 0);
             var prefabs = new GameObject[7];
             for (int t = 0; t < 7; t++) prefabs[t] = MissionZombie(t, aatma);
@@ -202,7 +202,7 @@ namespace Player
                 (s.patlu, s.female, s.coatman, s.jumper, s.skeleton, s.dog, s.boss) = (prefabs[0], prefabs[1], prefabs[2], prefabs[3], prefabs[4], prefabs[5], prefabs[6]);
                 (s.Patlu_No, s.Female_No, s.Coatman_No, s.jumper_no, s.skeleton_no, s.dog_no, s.boss_no) = (data[1], data[2], data[3], data[4], data[5], data[6], data[7]);
                 s.targetPoints = new Transform[5];
-                s.count = 2; s.minValue = 1; s.range = 41; s.waitTime = 7; s.ZombieSpeed = 0.08f;
+                s.count = 2; s.minValue = 1; s.range = 41; s.waitTime = 8; s.ZombieSpeed = 0.08f;
             });
 
             // Trains: track 1 (and 2 from mission 2) run along z, tracks 3 and 4 (from mission 6) along x.
@@ -225,7 +225,7 @@ namespace Player
                 return fire;
             });
             int tracks = n >= 6 ? 4 : n >= 2 ? 2 : 1;
-            var spawnPoints = new[] { new Vector3(0, 0.5f, 50), new Vector3(12, 0.5f, 50), new Vector3(-36, 0.5f, 14), new Vector3(-36, 0.5f, 24) };
+            var spawnPoints = new[] { new Vector3(0, 0.5f, 45), new Vector3(12, 0.5f, 45), new Vector3(-36, 0.5f, 8), new Vector3(-36, 0.5f, 16) };
             for (int i = 1; i <= tracks; i++)
             {
                 Sprite("LoadTrainBar" + i, ui, "reload", -4.5f + i, -4.5f);
@@ -256,21 +256,21 @@ namespace Player
                 f.Add<FrizierCall>(s => { s.FrizzierParticle = frizzierParticle; s.FreezeParticle = freezeParticle; s.zombieRange = 6; });
                 return f;
             });
-            var bombButton = Obj("BombBtn", null, -20, 0.5f, -5);
+            var bombButton = Obj("BombBtn", null, -20, 0.5f, -12);
             bombButton.SpriteArt("bomb");
             bombButton.Box(3, 1, 3);
             bombButton.Add<BombInstantiate>(b => b.Bomb = bomb);
-            Obj("Bomb_CountMesh", null, -20, 1, -7).Add<TextMesh>();
-            var freezeButton = Obj("FrizzierBtn", null, -14, 0.5f, -5);
+            Obj("Bomb_CountMesh", null, -20, 1, -14).Add<TextMesh>();
+            var freezeButton = Obj("FrizzierBtn", null, -14, 0.5f, -12);
             freezeButton.SpriteArt("freeze");
             freezeButton.Box(3, 1, 3);
             freezeButton.Add<FrizierInstantiate>(f => f.frizzier = frizzier);
-            Obj("Frizzier_CountMesh", null, -14, 1, -7).Add<TextMesh>();
-            var fireButton = Obj("FireTrainBtn", null, -26, 0.5f, -5);
+            Obj("Frizzier_CountMesh", null, -14, 1, -14).Add<TextMesh>();
+            var fireButton = Obj("FireTrainBtn", null, -26, 0.5f, -12);
             fireButton.SpriteArt("fire train");
             fireButton.Box(3, 1, 3);
             fireButton.Add<FireTrainInstantiate>();
-            Obj("FireTrain_CountMesh", null, -26, 1, -7).Add<TextMesh>();
+            Obj("FireTrain_CountMesh", null, -26, 1, -14).Add<TextMesh>();
             Label("FireTrainCountLabel", ui, "", -4, -3);
 
             // The tutorial's loader box, texts and hands, and the tracking alert.
@@ -286,10 +286,10 @@ namespace Player
             Button("OkClick_FrizzierText", freezeText, help.OkClick_FrizzierText, 0, -1, "ok");
             if (n == 1)
             {
-                Obj("hand_bombHelp", null, -20, 2, -5).SpriteArt("hand");
-                Obj("hand_FrizzierHelp", null, -14, 2, -5).SpriteArt("hand");
-                Obj("Path1").Add<iTweenPath>(p => { p.pathName = "Path1"; p.nodes = new List<Vector3> { new Vector3(-20, 2, -5), new Vector3(-10, 2, 20), new Vector3(0, 2, 25) }; });
-                Obj("Path2").Add<iTweenPath>(p => { p.pathName = "Path2"; p.nodes = new List<Vector3> { new Vector3(-14, 2, -5), new Vector3(-5, 2, 20), new Vector3(5, 2, 25) }; });
+                Obj("hand_bombHelp", null, -20, 2, -12).SpriteArt("hand");
+                Obj("hand_FrizzierHelp", null, -14, 2, -12).SpriteArt("hand");
+                Obj("Path1").Add<iTweenPath>(p => { p.pathName = "Path1"; p.nodes = new List<Vector3> { new Vector3(-20, 2, -12), new Vector3(-10, 2, 0), new Vector3(0, 2, 4) }; });
+                Obj("Path2").Add<iTweenPath>(p => { p.pathName = "Path2"; p.nodes = new List<Vector3> { new Vector3(-14, 2, -12), new Vector3(-5, 2, 0), new Vector3(5, 2, 4) }; });
             }
             var alert = Obj("ImageAlert", ui);
             Label("AlertText", alert, "Point the camera at the poster").SetActive(false);

@@ -29,15 +29,15 @@ namespace Tests
             Mission(2);
             Run(Started);
             Assert.Equal(2, Zombies);
-            Run("wait 7");
+            Run("wait 8");
             Assert.Equal(4, Zombies);
             var spawner = Find<SpawnZombies>("SpawnZombies");
             Assert.Equal(76, spawner.Patlu_No + spawner.Female_No);
             Assert.All(GameObject.FindGameObjectsWithTag("zombie"), z => Assert.Contains(z.name, new[] { "Patlu zombie(Clone)", "female zombie(Clone)" }));
             spawner.Patlu_No = 1;
-            Run("wait 7");
+            Run("wait 8");
             Assert.Equal(0, spawner.Patlu_No);
-            Run("wait 7");
+            Run("wait 8");
             Assert.Equal(0, spawner.Patlu_No);
 
             Mission(2, "ON");
@@ -53,7 +53,7 @@ namespace Tests
         {
             Mission(2);
             Run(Started);
-            var boss = Zombie(6, 8, 11.3f);
+            var boss = Zombie(6, 8, 4.3f);
             Run("wait 1.1");
             Assert.Equal("250", Text("healthValue3"));
             Assert.Equal(1 - 50f / 300, GameObject.Find("humanhealthbar3").transform.localScale.x, 3);
@@ -76,8 +76,8 @@ namespace Tests
         {
             Mission(2);
             Run(Started);
-            var first = Zombie(0, -8, 11.3f);
-            var second = Zombie(1, -8.2f, 11.4f);
+            var first = Zombie(0, -8, 4.3f);
+            var second = Zombie(1, -8.2f, 4.4f);
             Run("wait 2.1");
             Assert.Equal((990f, 1, 1), (Manager.totalZombieValue, TaskManager.noOfZombies, TaskCompletedScript.NoOfPatluDead));
             Assert.Equal("zombiedeath", first.GetComponent<Animator>().state);
@@ -98,7 +98,7 @@ namespace Tests
             Assert.Contains("no button Click2", Run("click Click2"));
             Mission(2);
             Run(Started);
-            var zombie = Zombie(0, 0, 38);
+            var zombie = Zombie(0, 0, 33);
             Run("click Click1");
             Assert.True(Find<UISprite>("LoadTrainBar1").fillAmount < 0.01f);
             Run("click Click1");
