@@ -45,7 +45,7 @@ public class iTween : MonoBehaviour
     public static void MoveTo(GameObject target, Hashtable args)
     {
         Vector3 start = target.transform.position;
-        if (args["path"] is Vector3[] path) Launch(target, "move", new[] { start }.Concat(path).ToArray(), args);
+        if (args["path"] is Vector3[] path) Launch(target, "move", (path[0] == start ? path : new[] { start }.Concat(path)).ToArray(), args);
         else if (args["position"] is Vector3 p) Launch(target, "move", new[] { start, p }, args);
     }
 

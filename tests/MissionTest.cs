@@ -14,7 +14,9 @@ namespace Tests
             PlayerPrefs.SetInt("oncehelp", 1);
             PlayerPrefs.SetString("AR", ar);
             PlayerPrefs.SetInt("Level", n);
+            // Statics a new run of the player starts without.
             TaskManager.IsIntroduceOver = false;
+            LoaderHelpScript._isHandHelp = false;
             Run("load " + n);
         }
 
