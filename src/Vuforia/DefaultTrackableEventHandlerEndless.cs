@@ -16,6 +16,12 @@ namespace Vuforia
 			IsInActiveEndless = PlayerPrefs.GetString ("AR") == "ON";
 		}
 
+		// The flag is static: leaving the scene must not hold the waves of the next endless run.
+		void OnDestroy ()
+		{
+			IsInActiveEndless = false;
+		}
+
 		public void OnTrackableStateChanged (TrackableBehaviour.Status previousStatus, TrackableBehaviour.Status newStatus)
 		{
 			if (PlayerPrefs.GetString ("AR") == "ON") {

@@ -129,7 +129,9 @@ namespace UnityEngine
 
         internal override void DestroyNow()
         {
+            if (destroyed) return;
             foreach (Transform child in transform.children.ToList()) child.gameObject.DestroyNow();
+            foreach (var mb in components.OfType<MonoBehaviour>().Where(mb => mb.awoken && !mb.destroyed)) PlayerLoop.Call(mb, "OnDestroy");
             foreach (var c in components) c.destroyed = true;
             transform.parent?.children.Remove(transform);
             destroyed = true;
