@@ -106,7 +106,7 @@ namespace Player
             var sounds = Obj("Sounds");
             foreach (var s in new[] { "Background", "Hit", "HumanDeath", "HumanDeath3", "Win", "Horn", "Lose" }) Obj(s, sounds).Add<AudioSource>();
             var intro = Obj("IntroduceZombie", ui, 0, 2);
-            Label("IntroText", intro);
+            var introText = Label("IntroText", intro).GetComponent<UILabel>();
             Sprite("ZombieImage", intro, "zombie");
             Label("Timer", ui, "", 0, 4.5f);
             Label("task", ui, "", -3, 4.5f);
@@ -128,6 +128,7 @@ namespace Player
             {
                 t.timer = data[0];
                 t.zombieCount = zombieCount;
+                t.zombieIntroLabel = introText;
                 t.cmpltText = Label("MissionCompleteText", complete.gameObject, "Mission Complete", 0, 3);
                 t.failText = Label("MissionFailedText", fail.gameObject, "Mission Failed", 0, 3);
                 t.next_btn_cmplt = Button("Next_Click", complete.gameObject, complete.Next_Click, 0, -3);

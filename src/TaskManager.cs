@@ -118,6 +118,7 @@ public class TaskManager : MonoBehaviour
     /// </summary>
     IEnumerator ZombieIntroduce()
     {
+        zombieIntroLabel.text = IntroductionText(level_no);
         yield return new WaitForSeconds(1f);
         IsIntroduceOver = true;
 

@@ -196,6 +196,8 @@ namespace Tests
             Assert.Equal(at, GameObject.Find("Chest").transform.position);
             Assert.DoesNotContain("vibrate", Run("tap Chest"));
             Assert.Equal(3, Cards().Length);
+            PlayerPrefs.SetInt("vibration", 1);
+            Assert.DoesNotContain("vibrate", Run("load ChestBox", "tap Chest"));
         }
 
         static string[] Cards() => PlayerLoop.SceneComponents<SpriteRenderer>().Where(r => r.name.StartsWith("Card")).Select(r => r.name).ToArray();

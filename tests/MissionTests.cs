@@ -13,6 +13,7 @@ namespace Tests
             Mission(2);
             Assert.Contains("PauseBtn does not respond", Run("wait 0.5", "click PauseBtn"));
             Assert.False(Manager.isStartGame);
+            Assert.Equal("Blood Sucker is Coming...,10% Stronger than Tinnies ", Text("IntroText"));
             Run("wait 2");
             Assert.Equal(Vector3.one, GameObject.Find("TaskAssign").transform.localScale);
             Assert.Equal(("Kill 30 Tiny Zombies", "Kill 30 Blood Sucker"), (Text("TaskText1"), Text("TaskText2")));
