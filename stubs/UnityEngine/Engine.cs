@@ -11,7 +11,6 @@ namespace UnityEngine
     public static class Time
     {
         public static float deltaTime => 1f / 30f;
-        public static float time => (float)PlayerLoop.time;
     }
 
     /// <summary>Set by the player before each frame.</summary>

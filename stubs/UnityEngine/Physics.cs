@@ -40,14 +40,11 @@ namespace UnityEngine
     {
         public Collider collider;
         public GameObject gameObject => collider.gameObject;
-        public Transform transform => collider.transform;
     }
 
     public struct RaycastHit
     {
         public Collider collider;
-        public Vector3 point;
-        public Transform transform => collider.transform;
     }
 
     public struct Ray
@@ -92,7 +89,7 @@ namespace UnityEngine
                 if (!miss && near < best)
                 {
                     best = near;
-                    hit = new RaycastHit { collider = c, point = origin + direction.normalized * near };
+                    hit = new RaycastHit { collider = c };
                 }
             }
             return hit.collider != null;

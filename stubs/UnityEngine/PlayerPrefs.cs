@@ -63,12 +63,11 @@ namespace UnityEngine.SceneManagement
     public struct Scene
     {
         public string name { get; internal set; }
-        public int buildIndex { get; internal set; }
     }
 
     public static class SceneManager
     {
-        public static Scene GetActiveScene() => new Scene { name = PlayerLoop.BuildSettings[PlayerLoop.activeScene].name, buildIndex = PlayerLoop.activeScene };
+        public static Scene GetActiveScene() => new Scene { name = PlayerLoop.BuildSettings[PlayerLoop.activeScene].name };
 
         public static void LoadScene(string sceneName) => LoadSceneAsync(sceneName);
         public static void LoadScene(int sceneBuildIndex) => LoadSceneAsync(sceneBuildIndex);
