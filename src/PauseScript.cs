@@ -18,7 +18,7 @@ public class PauseScript : MonoBehaviour {
 	}
 
 	public void PauseClick(){
-		if (GetComponent<BoxCollider> ().enabled && !_isPaused) {
+		if (!_isPaused) {
 			_isPaused = true;
 			iTween.MoveTo (PauseDialogue, iTween.Hash ("position", new Vector3 (0, PauseDialogue.transform.position.y, 0), "time", 0.3f, "easetype", iTween.EaseType.easeOutBack));
 		}
