@@ -11,7 +11,7 @@ namespace Player
         // skeleton, dog, boss). The missions differ only in this data and in their number of tracks.
         static readonly int[][] Missions =
         {
-            new[] { 90, 30, 0, 0, 0, 0, 0, 0 },
+            new[] { 60, 40, 0, 0, 0, 0, 0, 0 },
             new[] { 120, 40, 40, 0, 0, 0, 0, 0 },
             new[] { 120, 30, 40, 0, 0, 0, 0, 0 },
             new[] { 120, 40, 20, 20, 0, 0, 0, 0 },
@@ -226,7 +226,7 @@ namespace Player
                 return fire;
             });
             int tracks = n >= 6 ? 4 : n >= 2 ? 2 : 1;
-            var spawnPoints = new[] { new Vector3(0, 0.5f, 45), new Vector3(12, 0.5f, 45), new Vector3(-36, 0.5f, 8), new Vector3(-36, 0.5f, 16) };
+            var spawnPoints = new[] { new Vector3(0, 0.5f, 45), new Vector3(8, 0.5f, 45), new Vector3(-36, 0.5f, 8), new Vector3(-36, 0.5f, 16) };
             for (int i = 1; i <= tracks; i++)
             {
                 Sprite("LoadTrainBar" + i, ui, "reload", -4.5f + i, -4.5f);
