@@ -180,6 +180,27 @@ namespace Tests
             Assert.Equal(at, zombie.transform.position);
         }
 
+        [Fact]
+        public void MissionTwoIsWonByPlayingAndLostByWatching()
+        {
+            PlayerPrefs.SetInt("bombpower", 2);
+            Mission(2);
+            Run(Started);
+            for (int i = 1; i <= 21; i++)
+            {
+                Run("click Click1", "click Click2");
+                if (i % 4 == 0) Run("drag BombBtn -8 4");
+                Run("wait 6.1");
+            }
+            Assert.True(Manager.IsWinner);
+            Assert.Contains("Mission Complete", Run("show"));
+
+            Mission(2);
+            Run("wait 130");
+            Assert.True(Manager.isFailed);
+            Assert.Contains("Mission Failed", Run("show"));
+        }
+
         [Theory]
         [InlineData(1000, 1000, false)]
         [InlineData(1000, 900, true)]
