@@ -26,7 +26,6 @@ namespace UnityEngine
         public override int GetHashCode() => System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(this);
         public override string ToString() => name;
 
-        public static T Instantiate<T>(T original) where T : Object => Instantiate(original, null);
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
             => Instantiate(original, go => { go.transform.position = position; go.transform.rotation = rotation; });
 
@@ -36,7 +35,7 @@ namespace UnityEngine
             var map = new Dictionary<Object, Object>();
             GameObject copy = GameObject.CloneTree(source, null, map);
             copy.name = source.name + "(Clone)";
-            place?.Invoke(copy);
+            place(copy);
             foreach (var pair in map)
                 if (pair.Key is Component from && from is not Transform) GameObject.CopyFields(from, (Component)pair.Value, map);
             PlayerLoop.Awaken(copy);

@@ -139,7 +139,7 @@ namespace UnityEngine
             RunStarts();
             try { input?.Invoke(); }
             catch (Exception e) { Console.WriteLine($"{e.GetType().Name}: {e.Message}"); }
-            if (Input.GetMouseButtonDown(0) && Camera.main != null
+            if (Input.GetMouseButtonDown(0)
                 && Physics.Raycast(Camera.main.ScreenPointToRay(Input.mousePosition), out RaycastHit hit))
                 foreach (var mb in hit.collider.gameObject.components.OfType<MonoBehaviour>().ToList()) Call(mb, "OnMouseDown");
             RunStarts();
