@@ -10,6 +10,7 @@ namespace Player
         static GameObject EndlessZombie(string name) => PlayerLoop.Asset(() =>
         {
             var z = Obj(name, null, 0, 0, 0, "zombie");
+            z.SpriteArt(name);
             z.Box(1, 1, 1);
             z.Add<Rigidbody>();
             z.Add<Animator>(a => { a.clips["walk"] = Clip(null, 0, 0, 3); a.entry = "walk"; });
@@ -50,14 +51,18 @@ namespace Player
 
             // Powers: the shotgun's electric blast, and bombs to drag onto the zombies.
             var shotgun = Obj("Shotgun", null, 15, 0.5f, -15);
+            shotgun.SpriteArt("shotgun");
             shotgun.Box(3, 1, 3);
             var electric = Obj("Electric", shotgun);
+            electric.SpriteArt("electric");
             electric.Add<ParticleSystem>();
             shotgun.Add<FireController>(f => { f.bombParticle = electric; f.activeTime = 1; f.fireLife = 5; f.count = Obj("FireCount", null, 15, 1, -17).Add<TextMesh>(); });
             var blast = Effect("BlastParticle");
+            blast.SpriteArt("blast");
             var bomb = PlayerLoop.Asset(() =>
             {
                 var b = Obj("Bomb");
+                b.SpriteArt("bomb");
                 b.Box(2, 1, 2);
                 b.Add<BombDrag>(d => { d.bombParticle = blast; d.zombieRange = 5; });
                 return b;
@@ -72,8 +77,11 @@ namespace Player
             Back(ui);
 
             // Music that follows the sound setting, a turning windmill and a scrolling sky.
-            Obj("Music").Add<AudioSource>(a => a.loop = true).gameObject.Add<Sound>();
-            Obj("Windmill", null, 20, 0, 20).Add<RotateBehaviour>(r => r.RotationAmount = new Vector3(0, 90, 0));
+            // The music's looped clip plays on awake, as in Unity.
+            Obj("Music").Add<AudioSource>(a => { a.loop = true; a.Play(); }).gameObject.Add<Sound>();
+            var windmill = Obj("Windmill", null, 20, 0, 20);
+            windmill.SpriteArt("windmill");
+            windmill.Add<RotateBehaviour>(r => r.RotationAmount = new Vector3(0, 90, 0));
             var sky = Obj("Sky", null, 0, -1, 0);
             sky.Add<MeshRenderer>();
             sky.Add<ScrollBehaviour>(s => s.uvAnimationRate = new Vector2(0.5f, 0));

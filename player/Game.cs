@@ -72,20 +72,32 @@ namespace Player
 
         static void Click(string name)
         {
-            // NAME, or PARENT/NAME where two buttons share a name.
-            var button = PlayerLoop.SceneComponents<UIButton>().FirstOrDefault(b => b.gameObject.activeInHierarchy
-                && (b.name == name || b.transform.parent != null && b.transform.parent.name + "/" + b.name == name));
-            var collider = button?.GetComponent<BoxCollider>();
-            if (button == null) Console.WriteLine("no button " + name);
-            else if (!button.enabled || (collider != null && !collider.enabled)) Console.WriteLine(name + " does not respond");
-            else
+            UIButton pressed = null;
+            // Found in the frame's input, so the page's scripts have started (as on a screen that was drawn).
+            Frame(input: () =>
             {
-                Frame(input: () => button.onClick.ForEach(d => d.Execute()));
-                var sprite = button.GetComponent<UISprite>();
-                if (sprite != null) Console.WriteLine($"  {name}: sprite {sprite.spriteName}");
-                return;
-            }
-            Frame();
+                // NAME, or PARENT/NAME where two buttons share a name.
+                var button = PlayerLoop.SceneComponents<UIButton>().FirstOrDefault(b => b.gameObject.activeInHierarchy
+                    && (b.name == name || b.transform.parent != null && b.transform.parent.name + "/" + b.name == name));
+                var collider = button?.GetComponent<BoxCollider>();
+                if (button == null) Console.WriteLine("no button " + name);
+                else if (!button.enabled || (collider != null && !collider.enabled) || Covered(button)) Console.WriteLine(name + " does not respond");
+                else
+                {
+                    pressed = button;
+                    button.onClick.ForEach(d => d.Execute());
+                }
+            });
+            var sprite = pressed?.GetComponent<UISprite>();
+            if (sprite != null) Console.WriteLine($"  {name}: sprite {sprite.spriteName}");
+        }
+
+        /// <summary>An active, enabled Transparent takes the touches of the page's own buttons, which the scenes put
+        /// right under the UI root, below it; the buttons of the panels shown above it still answer.</summary>
+        static bool Covered(UIButton button)
+        {
+            var cover = GameObject.Find("Transparent");
+            return cover != null && cover.GetComponent<UISprite>().enabled && button.transform.parent?.name == Scenes.UIRoot;
         }
 
         static bool PointOf(string name, out Vector3 point)

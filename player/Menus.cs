@@ -71,14 +71,19 @@ namespace Player
             Sprite("TrainLoad", ui, "train");
             var back = Button("BackToModePage", ui, null, -2, 3);
             back.OnClick(back.Add<LevelLoad_AR>().BackToModePage);
-            var old = Obj("OldLevels", ui, 0, -10);
+        }
+
+        /// <summary>The older level list (Level_Loading), which nothing in the game leads to: opened with `load`.</summary>
+        static void OldLevels()
+        {
+            var ui = Root();
             for (int n = 1; n <= 20; n++)
             {
-                var level = Button(n.ToString(), old, null, n, 0, "level");
+                var level = Button(n.ToString(), ui, null, -1.5f + (n - 1) % 4, 2 - (n - 1) / 4, "level");
                 level.OnClick(level.Add<Level_Loading>().LoadLevel);
             }
-            var oldBack = Button("back", old, null, 0, 1);
-            oldBack.OnClick(oldBack.Add<Level_Loading>().back);
+            var back = Button("back", ui, null, -2, 3);
+            back.OnClick(back.Add<Level_Loading>().back);
         }
 
         static void HelpScene()

@@ -49,6 +49,7 @@ namespace Player
         static GameObject MissionZombie(int type, GameObject aatma) => PlayerLoop.Asset(() =>
         {
             var z = Obj(ZombieNames[type], null, 0, 0, 0, "zombie");
+            z.SpriteArt(ZombieNames[type]);
             var bar = Obj("HealthBar", z, 0, 1.5f, 0, "healthBar");
             Obj("Bar", bar, 0, 0, 0, "zombieHealth");
             Obj("Voice", z).Add<AudioSource>();
@@ -69,7 +70,7 @@ namespace Player
             var ui = Root();
             bool ar = PlayerPrefs.GetString("AR") == "ON";
 
-            // The field: ground, poster, humans with their bars and labels, target points and the base.
+            // The field: ground, poster, humans with their bars and labels, and the target points.
             Obj("Ground", null, 0, -0.5f, 0, "ground").Box(100, 1.2f, 100);
             var imageTarget = Obj("ImageTarget");
             imageTarget.Add<TrackableBehaviour>();
@@ -98,9 +99,6 @@ namespace Player
                 Obj(pointNames[i], points, x, 0.5f, 3);
             }
             Obj("TotalHumanHealthValue").Add<TextMesh>(t => t.text = "1000");
-            var levelFail = Sprite("LevelFail", ui, "level failed", 0, 20);
-            levelFail.Add<Animator>();
-            Obj("Base", null, 0, 0.5f, 0).Box(6, 2, 2, true).gameObject.Add<TargetColliderReached>(t => t.levelFail = levelFail);
 
             // The game's state, its sounds and the heads-up display.
             var sounds = Obj("Sounds");
@@ -124,6 +122,9 @@ namespace Player
             // The end panels, the objectives and the shop, parked off screen.
             var complete = Obj("MissionComplete", ui, 50, 0).Add<CompleteScript>();
             var fail = Obj("MissionFailed", ui, 50, 0).Add<FailScript>();
+            // A crash or a zombie at the base brings the fail panel down on screen, with its retry and home.
+            fail.gameObject.Add<Animator>(a => a.clips["faildown"] = new AnimationClip { Position = Vector3.zero });
+            Obj("Base", null, 0, 0.5f, 0).Box(6, 2, 2, true).gameObject.Add<TargetColliderReached>(t => t.levelFail = fail.gameObject);
             var manager = Obj("TextManager").Add<TaskManager>(t =>
             {
                 t.timer = data[0];
@@ -187,7 +188,6 @@ namespace Player
             var shop = Obj("ShopDialogue", ui, 50, 0).Add<ShopScript>();
             Button("BuyBomb", shop.gameObject, shop.BuyBomb, -1, 0);
             Button("BuyFrizzier", shop.gameObject, shop.BuyFrizzier, 0, 0);
-            Button("BuyFireTrain", shop.gameObject, shop.BuyFireTrain, 1, 0);
             Button("BackClick", shop.gameObject, shop.BackClick, 0, -2, "back");
             Obj("TaskCompleted").Add<TaskCompletedScript>();
 
@@ -210,6 +210,7 @@ namespace Player
             GameObject Train(string name) => PlayerLoop.Asset(() =>
             {
                 var train = Obj(name);
+                train.SpriteArt("train");
                 train.Box(2, 2, 4);
                 train.Add<Rigidbody>();
                 train.Add<MoveTrain>(m => m.speed = 15);
@@ -221,6 +222,7 @@ namespace Player
             var fireParticle = PlayerLoop.Asset(() =>
             {
                 var fire = Obj("FireTrainParticle");
+                fire.SpriteArt("fire");
                 fire.Box(4, 4, 100, true);
                 fire.Add<FireTrainCollider>(f => f.fireTouchParticle = fireTouch);
                 return fire;
@@ -239,10 +241,12 @@ namespace Player
 
             // Powers: bomb, freeze bomb and fire train buttons beside the field.
             var bombParticle = Effect("BombParticle");
+            bombParticle.SpriteArt("blast");
             var bombFire = Effect("BombFire");
             var bomb = PlayerLoop.Asset(() =>
             {
                 var b = Obj("Bomb");
+                b.SpriteArt("bomb");
                 b.Add<AudioSource>();
                 b.Add<BombBlast>(s => { s.bombParticle = bombParticle; s.bombParticle_fire = bombFire; s.zombieRange = 6; });
                 return b;

@@ -32,6 +32,7 @@ namespace Player
             Add("AccessTokenMenu", () => FacebookMenu("Facebook.Unity.Example.AccessTokenMenu"));
             Add("AppEvents", () => FacebookMenu("Facebook.Unity.Example.AppEvents"));
             Add("AppLinks", () => FacebookMenu("Facebook.Unity.Example.AppLinks"));
+            Add("OldLevels", OldLevels);
         }
 
         static void Add(string name, Action build) => PlayerLoop.BuildSettings.Add((name, build));
@@ -43,18 +44,15 @@ namespace Player
             var ui = Root();
             var page = Obj("MainPage", ui).Add<MainPageScript>(s => s.AccountName = MainPageScript.AccountValue.google);
             page.btnsound = page.gameObject.Add<AudioSource>();
-            var buttons = new[]
-            {
-                Button("PlayClick", ui, page.PlayClick, 0, 1),
-                Button("IntroZombieHelpClick", ui, page.IntroZombieHelpClick, 0, 0.5f),
-                Button("SettingBtnClick", ui, page.SettingBtnClick, -1, -1),
-                Button("AboutBtnClick", ui, page.AboutBtnClick, 0, -1),
-                Button("ExitBtnClick", ui, page.ExitBtnClick, 1, -1),
-                Button("MoreGames", ui, page.MoreGames, -1, -1.5f),
-                Button("PrivacyPolicy", ui, page.PrivacyPolicy, 0, -1.5f),
-                Button("TempleDancer", ui, page.TempleDancer, -1, -2),
-                Button("SuperMarket", ui, page.SuperMarket, 1, -2),
-            };
+            Button("PlayClick", ui, page.PlayClick, 0, 1);
+            Button("IntroZombieHelpClick", ui, page.IntroZombieHelpClick, 0, 0.5f);
+            Button("SettingBtnClick", ui, page.SettingBtnClick, -1, -1);
+            Button("AboutBtnClick", ui, page.AboutBtnClick, 0, -1);
+            Button("ExitBtnClick", ui, page.ExitBtnClick, 1, -1);
+            Button("MoreGames", ui, page.MoreGames, -1, -1.5f);
+            Button("PrivacyPolicy", ui, page.PrivacyPolicy, 0, -1.5f);
+            Button("TempleDancer", ui, page.TempleDancer, -1, -2);
+            Button("SuperMarket", ui, page.SuperMarket, 1, -2);
             var setting = Obj("SettingPopUp", ui).Scaled(0);
             Button("Sound", setting, page.SoundBtnClick, 0, 0.5f, "sound_on");
             Button("Music", setting, page.MusicBtnClick, 0, 0, "music_on");
@@ -66,7 +64,8 @@ namespace Player
             Button("No", exit, page.No, 0.5f, 0);
             Button("Like", exit, page.Like, 0, -0.5f);
             Sprite("Transparent", ui, "transparent");
-            Obj("EmptyObj", ui).Add<TweenManager>(t => t.AllButtons = buttons);
+            // No buttons to take away: MainPageScript's No() never calls my_wait to bring them back.
+            Obj("EmptyObj", ui).Add<TweenManager>(t => t.AllButtons = new GameObject[0]);
         }
     }
 }

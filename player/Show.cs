@@ -7,7 +7,8 @@ using UnityEngine.SceneManagement;
 
 namespace Player
 {
-    /// <summary>The screen as text: the scene, each visible text, sprite and fill, animations and IMGUI buttons.</summary>
+    /// <summary>The screen as text: the scene, each visible text, sprite and fill, where the field's art is and
+    /// where it heads, animations, playing sounds, scrolling textures and IMGUI buttons.</summary>
     static class Show
     {
         const float UIHalfScreen = 5f;
@@ -41,16 +42,33 @@ namespace Player
                 if (sprite != null && sprite.enabled && sprite.spriteName != "")
                     parts.Add("sprite " + sprite.spriteName + (sprite.fillAmount < 1f ? " fill " + sprite.fillAmount.ToString("0.00", CultureInfo.InvariantCulture) : ""));
                 var sr = go.GetComponent<SpriteRenderer>();
-                if (sr != null && sr.enabled && sr.sprite != null) parts.Add("sprite " + sr.sprite.name);
+                if (sr != null && sr.enabled && sr.sprite != null) parts.Add("sprite " + sr.sprite.name + Place(go.transform));
                 var button = go.GetComponent<UIButton>();
                 if (button != null && !button.enabled) parts.Add("disabled");
                 var animator = go.GetComponent<Animator>();
                 if (animator != null && animator.state != null) parts.Add("animation " + animator.state);
+                var audio = go.GetComponent<AudioSource>();
+                if (audio != null && audio.isPlaying) parts.Add(audio.mute ? "playing, muted" : "playing");
+                var mesh3d = go.GetComponent<MeshRenderer>();
+                Vector2 offset = mesh3d == null ? Vector2.zero : mesh3d.material.GetTextureOffset("_MainTex");
+                if (offset.x != 0 || offset.y != 0) parts.Add("texture offset " + offset);
+                var scroll = go.GetComponent<UIScrollBar>();
+                if (scroll != null) parts.Add("value " + scroll.value.ToString("0.00", CultureInfo.InvariantCulture));
                 var menu = go.GetComponent<MenuBase>();
                 if (menu != null) parts.Add("status " + Quote(menu.Status));
                 if (parts.Count > 0) Console.WriteLine($"  {go.name}: {string.Join(", ", parts)}");
             }
             foreach (var text in GUI.LastButtons) Console.WriteLine("  [button] " + Quote(text));
+        }
+
+        /// <summary>Where art outside the UI is on the screen (x, z) and, when it is turned, its heading in degrees.</summary>
+        static string Place(Transform t)
+        {
+            for (Transform root = t; root != null; root = root.parent)
+                if (root.parent == null && root.name == Scenes.UIRoot) return "";
+            Vector3 at = Camera.main.WorldToScreenPoint(t.position), forward = t.forward;
+            double heading = (Math.Round(Math.Atan2(forward.x, forward.z) * 180 / Math.PI) + 360) % 360;
+            return string.Format(CultureInfo.InvariantCulture, " at ({0:0.0}, {1:0.0})", at.x, at.y) + (heading == 0 ? "" : " heading " + heading);
         }
 
         static string Quote(string s) => "\"" + s.Replace("\n", "\\n") + "\"";

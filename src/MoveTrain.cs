@@ -57,6 +57,12 @@ public class MoveTrain : MonoBehaviour {
 				TaskCompletedScript.NoOfBossDead++;
 				task.GetComponent<TaskManager> ().totalZombieValue -= 30f;
 			}
+			// As BombBlast does, a defender fighting this zombie lets it go and picks the next one.
+			foreach (string human in new[] { "Human1", "Human2", "Human3" }) {
+				if (GameObject.Find (human) != null) {
+					GameObject.Find (human).GetComponent<HumanTarget> ().CheckTargetAfterBomb (col.gameObject);
+				}
+			}
 			Destroy (col.gameObject);
 			// SpawnTrain hides the blood again half a second later.
 			BloodOnScreenImage.enabled = true;

@@ -9,7 +9,6 @@ public class ShopScript : MonoBehaviour {
 	public int Shop_call_no;
 	public int BombPrice = 100;
 	public int FrizzierPrice = 100;
-	public int FireTrainPrice = 150;
 	GameObject MissionFail;
 	GameObject MissionComplete;
 
@@ -31,10 +30,6 @@ public class ShopScript : MonoBehaviour {
 
 	public void BuyFrizzier(){
 		Buy ("TotalFrizzier", FrizzierPrice);
-	}
-
-	public void BuyFireTrain(){
-		Buy ("TotalFireTrain", FireTrainPrice);
 	}
 
 	// With too few coins nothing changes.

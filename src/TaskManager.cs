@@ -298,14 +298,14 @@ public class TaskManager : MonoBehaviour
             isOnce = true;
         }
 
-        // flg makes this block run once per win. The unlocked level is raised only if "Level"+1
+        // flg makes this block run once per win. The unlocked level is raised only if level_no+1
         // exceeds the stored "open_level", so replaying an earlier mission never lowers progress.
         if ((IsWinner == true) && (flg == false))
         {
             transparent.GetComponent<UISprite>().enabled = true;
-            if ((PlayerPrefs.GetInt("Level") + 1) > PlayerPrefs.GetInt("open_level"))
+            if ((level_no + 1) > PlayerPrefs.GetInt("open_level"))
             {
-                PlayerPrefs.SetInt("open_level", PlayerPrefs.GetInt("Level") + 1);
+                PlayerPrefs.SetInt("open_level", level_no + 1);
             }
             StartCoroutine(MissionCompleteCall());
             GameObject[] objs = GameObject.FindGameObjectsWithTag("zombie");

@@ -366,16 +366,16 @@ public class ZombieMove : MonoBehaviour
         if (target_human == human1)
         {
             Sounds.transform.GetChild(2).GetComponent<AudioSource>().Play();
-            // The target point is removed by fixed position 0, 1 or 2. This relies on the list
-            // order following the children of TargetPoints, as built in Start.
-            targetPointsList.RemoveAt(0);
+            // The target point is removed by its position, as a zombie that started after another
+            // human died holds a shorter list.
+            targetPointsList.Remove(targetPt1.transform.position);
             Destroy(humanBar1.transform.parent.gameObject);
             Destroy(targetPt1);
         }
         else if (target_human == human2)
         {
             Sounds.transform.GetChild(2).GetComponent<AudioSource>().Play();
-            targetPointsList.RemoveAt(1);
+            targetPointsList.Remove(targetPt2.transform.position);
             Destroy(humanBar2.transform.parent.gameObject);
             Destroy(targetPt2);
         }
@@ -383,7 +383,7 @@ public class ZombieMove : MonoBehaviour
         {
             // Human3 plays a different death sound, child 3, while the others use child 2.
             Sounds.transform.GetChild(3).GetComponent<AudioSource>().Play();
-            targetPointsList.RemoveAt(2);
+            targetPointsList.Remove(targetPt3.transform.position);
             Destroy(humanBar3.transform.parent.gameObject);
             Destroy(targetPt3);
         }

@@ -10,7 +10,9 @@ public class UIWidget : MonoBehaviour
 
 public class UILabel : UIWidget
 {
-    public string text = "";
+    string shown = "";
+    /// <summary>NGUI keeps a null text as "".</summary>
+    public string text { get => shown; set => shown = value ?? ""; }
 }
 
 public class UISprite : UIWidget

@@ -32,10 +32,12 @@ namespace Tests
             Assert.Equal(2, Zombies.Length);
             Assert.Equal(z - 9, first.transform.position.z, 1);
             ZombieController.allCharacterCount = 30;
+            Vector3 at = first.transform.position;
             Run("click PauseClick", "wait 6");
             Assert.Equal(2, Zombies.Length);
+            Assert.Equal(at, first.transform.position);
             Run("click ResumeClick", "wait 6.1");
-            Assert.Equal(4, Zombies.Length);
+            Assert.Equal(5, Zombies.Length);
             Assert.Contains(Zombies, zombie => zombie.name != "Patlu zombie(Clone)");
 
             Endless();
@@ -68,6 +70,7 @@ namespace Tests
             Assert.Null(GameObject.Find("ZombieGen"));
             Assert.Null(GameObject.Find("Shotgun"));
             Assert.NotNull(GameObject.Find("Transparent"));
+            Assert.Contains("PauseClick does not respond", Run("click PauseClick"));
             Run("click RetryClick", "wait 0.1");
             Assert.Equal(10, GameObject.Find("TryAgain").transform.position.y);
             Assert.Equal(7, PlayerPrefs.GetInt("High Score"));
@@ -111,11 +114,10 @@ namespace Tests
         public void MusicFollowsTheSoundSettingWhileTheWindmillTurnsAndTheSkyScrolls()
         {
             Endless();
-            Run("wait 1");
+            Assert.Contains("Music: playing\n", Run("wait 1", "show").Replace("\r", ""));
             var music = Find<AudioSource>("Music");
-            Assert.False(music.mute);
             PlayerPrefs.SetInt("sound", 1);
-            Run("wait 0.1");
+            Assert.Contains("Music: playing, muted", Run("wait 0.1", "show"));
             Assert.True(music.mute);
             PlayerPrefs.SetInt("sound", 0);
             Run("wait 0.1");

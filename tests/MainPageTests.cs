@@ -58,9 +58,9 @@ namespace Tests
         {
             Run("key Escape", "wait 1.2");
             Assert.Equal(Vector3.one, GameObject.Find("ExitPopUp").transform.localScale);
-            Assert.Equal(Vector3.zero, GameObject.Find("PlayClick").transform.localScale);
             Run("click No", "wait 1.2");
             Assert.Equal(Vector3.zero, GameObject.Find("ExitPopUp").transform.localScale);
+            Assert.Equal(Vector3.one, GameObject.Find("PlayClick").transform.localScale);
             Run("key Escape", "wait 1.2");
             Assert.Equal(Vector3.one, GameObject.Find("ExitPopUp").transform.localScale);
             Assert.Contains("application quit", Run("click Yes"));

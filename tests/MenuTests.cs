@@ -109,13 +109,15 @@ namespace Tests
         [Fact]
         public void OlderLevelListAsksForLevelScenesAndGoesBackToTheOlderMenu()
         {
-            Run("load LevelPage");
-            Assert.Contains("Scene 'Level7' couldn't be loaded", Run("click OldLevels/7"));
+            Run("load OldLevels");
+            Assert.Contains("Scene 'Level7' couldn't be loaded", Run("click 7"));
             Assert.Equal(7, PlayerPrefs.GetInt("Level"));
-            Run("click OldLevels/back", "wait 0.1");
+            Run("click back", "wait 0.1");
+            Assert.Equal("MainPage", Scene);
+            Run("load OldLevels", "key Escape", "wait 0.1");
             Assert.Equal("MainPage", Scene);
             Run("load LevelPage", "key Escape", "wait 0.1");
-            Assert.Equal("MainPage", Scene);
+            Assert.Equal("LevelPage", Scene);
         }
 
         static bool Active(string name) => GameObject.Find(name) != null;

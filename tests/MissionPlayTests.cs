@@ -49,6 +49,7 @@ namespace Tests
             Run("load 1", "wait 12");
             Assert.Equal(20, X("LoaderBox"));
             Assert.True(Manager.timer < 80);
+            Assert.Contains("TaskText1: \"NO TASKS AVAILABLE\"", Run("click PauseBtn", "click SeeTaskClick", "wait 1.2", "show"));
         }
 
         [Fact]
@@ -60,7 +61,7 @@ namespace Tests
             PlayerPrefs.SetInt("bombpower", 2);
             Zombie(0, -8, 4.3f);
             Zombie(0, -7.5f, 4.4f);
-            Run("wait 1.1");
+            Assert.Contains("Patlu zombie(Clone): sprite Patlu zombie at (-8.0, 4.3)", Run("wait 1.1", "show"));
             Assert.NotNull(Find<HumanTarget>("Human1").targetZombie);
             Run("drag BombBtn -8 4", "wait 0.6");
             Assert.Equal((2, 980f), (TaskCompletedScript.NoOfPatluDead, Manager.totalZombieValue));
@@ -149,9 +150,9 @@ namespace Tests
             Manager.totalhumanValue = 0;
             Run("wait 4", "click Shop_fail", "wait 1", "click BuyBomb");
             Assert.Equal((5, 0), (PlayerPrefs.GetInt("TotalBomb"), PlayerPrefs.GetInt("TotalCoins")));
-            PlayerPrefs.SetInt("TotalCoins", 350);
-            Run("click BuyBomb", "click BuyFrizzier", "click BuyFireTrain");
-            Assert.Equal((6, 6, 6, 0), (PlayerPrefs.GetInt("TotalBomb"), PlayerPrefs.GetInt("TotalFrizzier"), PlayerPrefs.GetInt("TotalFireTrain"), PlayerPrefs.GetInt("TotalCoins")));
+            PlayerPrefs.SetInt("TotalCoins", 200);
+            Assert.Contains("no button BuyFireTrain", Run("click BuyBomb", "click BuyFrizzier", "click BuyFireTrain"));
+            Assert.Equal((6, 6, 0), (PlayerPrefs.GetInt("TotalBomb"), PlayerPrefs.GetInt("TotalFrizzier"), PlayerPrefs.GetInt("TotalCoins")));
             Run("click BackClick", "wait 0.5");
             Assert.Equal((50f, 0f), (X("ShopDialogue"), X("MissionFailed")));
 
@@ -166,14 +167,17 @@ namespace Tests
         public void PauseHoldsThePlayAndShowsTheObjectivesAgain()
         {
             Mission(2);
-            Run(Started, "wait 8", "click PauseBtn", "wait 0.5");
+            Run(Started, "wait 8");
+            Zombie(6, -8, 4.3f);
+            Run("wait 1.1", "click PauseBtn", "wait 0.5");
             Assert.True(PauseScript._isPaused);
+            string health = Text("healthValue1");
             Assert.Equal(0, X("PauseDialogue"));
             float timer = Manager.timer;
             int zombies = Zombies;
             Vector3 at = GameObject.FindGameObjectsWithTag("zombie")[0].transform.position;
             Run("click Click1", "wait 9");
-            Assert.Equal((timer, zombies), (Manager.timer, Zombies));
+            Assert.Equal((timer, zombies, health), (Manager.timer, Zombies, Text("healthValue1")));
             Assert.Equal(at, GameObject.FindGameObjectsWithTag("zombie")[0].transform.position);
             Assert.Empty(PlayerLoop.SceneComponents<MoveTrain>());
             Run("click SeeTaskClick", "wait 1.2");
@@ -184,6 +188,7 @@ namespace Tests
             Run("click ResumeClick", "wait 1");
             Assert.False(PauseScript._isPaused);
             Assert.True(Manager.timer < timer);
+            Assert.NotEqual(health, Text("healthValue1"));
         }
 
         [Fact]

@@ -54,22 +54,43 @@ namespace Tests
         {
             Mission(2);
             Run(Started);
-            var boss = Zombie(6, 8, 4.3f);
+            var boss = Zombie(6, -8, 4.3f);
             Run("wait 1.1");
-            Assert.Equal("250", Text("healthValue3"));
-            Assert.Equal(1 - 50f / 300, GameObject.Find("humanhealthbar3").transform.localScale.x, 3);
+            Assert.Equal("250", Text("healthValue1"));
+            Assert.Equal(1 - 50f / 300, GameObject.Find("humanhealthbar1").transform.localScale.x, 3);
             Assert.Equal(950, Manager.totalhumanValue);
-            GameObject.Find("healthValue3").GetComponent<TextMesh>().text = "50";
+            GameObject.Find("healthValue1").GetComponent<TextMesh>().text = "50";
             Run("wait 1");
-            Assert.Equal("0", Text("healthValue3"));
+            Assert.Equal("0", Text("healthValue1"));
             Run("wait 1");
-            Assert.Null(GameObject.Find("Human3"));
-            Assert.Null(GameObject.Find("TargetPoint (2)"));
-            Assert.Null(GameObject.Find("HumanBar3"));
+            Assert.Null(GameObject.Find("Human1"));
+            Assert.Null(GameObject.Find("TargetPoint"));
+            Assert.Null(GameObject.Find("HumanBar1"));
             Assert.Equal("walkagain", boss.GetComponent<Animator>().state);
             Vector3 at = boss.transform.position;
             Run("wait 1");
             Assert.NotEqual(at, boss.transform.position);
+
+            // A zombie that came after the first death kills another human; the first one fights on.
+            Zombie(6, 8, 4.3f);
+            GameObject.Find("healthValue3").GetComponent<TextMesh>().text = "50";
+            string printed = Run("wait 5");
+            Assert.DoesNotContain("Exception", printed);
+            Assert.Null(GameObject.Find("Human3"));
+            Assert.Equal("zombiehit", boss.GetComponent<Animator>().state);
+        }
+
+        [Fact]
+        public void ADefenderWhoseZombieATrainKillsFightsTheNext()
+        {
+            Mission(2);
+            Run(Started);
+            var boss = Zombie(6, 0, 4.3f);
+            Run("wait 1.1", "click Click1", "wait 3.5");
+            Assert.True(boss == null);
+            var next = Zombie(0, 0, 4.3f);
+            Run("wait 1.1");
+            Assert.Equal(next, Find<HumanTarget>("Human2").targetZombie);
         }
 
         [Fact]
@@ -119,10 +140,13 @@ namespace Tests
             Run(Started, "click Click1", "click Click3", "wait 3");
             Assert.True(MoveTrain.IsTrainCollided);
             Assert.Equal(1, SpawnTrain.NoOfTrainCrashed);
-            Assert.Equal("faildown", Find<Animator>("LevelFail").state);
+            Assert.Equal(0, GameObject.Find("MissionFailed").transform.position.x);
             float timer = Manager.timer;
             Run("wait 1");
             Assert.Equal(timer, Manager.timer);
+            Run("click Retry_click", "wait 0.1");
+            Assert.False(MoveTrain.IsTrainCollided);
+            Assert.Equal(50, GameObject.Find("MissionFailed").transform.position.x);
         }
 
         [Fact]
@@ -236,7 +260,7 @@ namespace Tests
             Zombie(0, 0, 0);
             Run("wait 0.1");
             Assert.True(TargetColliderReached.ReachedTarget);
-            Assert.Equal("faildown", Find<Animator>("LevelFail").state);
+            Assert.Equal(0, GameObject.Find("MissionFailed").transform.position.x);
             float timer = Manager.timer;
             Run("wait 1");
             Assert.Equal(timer, Manager.timer);
@@ -257,6 +281,10 @@ namespace Tests
             string printed = Run("click MissionComplete/Next_Click", "wait 0.1");
             Assert.Contains("ad: interstitial asked for", printed);
             Assert.Equal("3", Scene);
+            Run(Started);
+            Manager.totalZombieValue = 0;
+            Run("wait 5");
+            Assert.Equal(4, PlayerPrefs.GetInt("open_level"));
             Win(2);
             Assert.Contains("ad: interstitial asked for", Run("click Shop_cmplt", "wait 1"));
             Assert.Equal((0f, -50f), (GameObject.Find("ShopDialogue").transform.position.x, GameObject.Find("MissionComplete").transform.position.x));

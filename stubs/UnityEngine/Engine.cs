@@ -78,11 +78,12 @@ namespace UnityEngine
     }
 
     /// <summary>What a clip does: the method it calls as an animation event after Delay seconds (then every
-    /// Repeat seconds, if set) and its forward speed (root motion).</summary>
+    /// Repeat seconds, if set), its forward speed (root motion) and the local position it puts its object at.</summary>
     public class AnimationClip
     {
         public string Event;
         public float Delay, Repeat, Speed;
+        public Vector3? Position;
     }
 
     public class Animator : Behaviour
@@ -99,6 +100,7 @@ namespace UnityEngine
             state = name;
             stateTime = 0;
             nextEvent = clips.TryGetValue(name, out var c) ? c.Delay : -1;
+            if (c?.Position is Vector3 at) transform.localPosition = at;
         }
         public void StartPlayback() => playback = true;
         public void StopPlayback() => playback = false;

@@ -15,6 +15,8 @@ namespace UnityEngine
 
         public void SetParent(Transform newParent, bool worldPositionStays = true)
         {
+            // As in Unity, a transform whose parent does not change keeps its place among the children.
+            if (ReferenceEquals(newParent, parentTransform)) return;
             Vector3 pos = position;
             Quaternion rot = rotation;
             parentTransform?.children.Remove(this);
