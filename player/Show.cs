@@ -49,8 +49,8 @@ namespace Player
                 if (animator != null && animator.state != null) parts.Add("animation " + animator.state);
                 var audio = go.GetComponent<AudioSource>();
                 if (audio != null && audio.isPlaying) parts.Add(audio.mute ? "playing, muted" : "playing");
-                var mesh3d = go.GetComponent<MeshRenderer>();
-                Vector2 offset = mesh3d == null ? Vector2.zero : mesh3d.material.GetTextureOffset("_MainTex");
+                var meshRenderer = go.GetComponent<MeshRenderer>();
+                Vector2 offset = meshRenderer == null ? Vector2.zero : meshRenderer.material.GetTextureOffset("_MainTex");
                 if (offset.x != 0 || offset.y != 0) parts.Add("texture offset " + offset);
                 var scroll = go.GetComponent<UIScrollBar>();
                 if (scroll != null) parts.Add("value " + scroll.value.ToString("0.00", CultureInfo.InvariantCulture));
@@ -61,11 +61,9 @@ namespace Player
             foreach (var text in GUI.LastButtons) Console.WriteLine("  [button] " + Quote(text));
         }
 
-        /// <summary>Where art outside the UI is on the screen (x, z) and, when it is turned, its heading in degrees.</summary>
+        /// <summary>Where art (the field's, outside the UI) is on the screen (x, z) and, when it is turned, its heading in degrees.</summary>
         static string Place(Transform t)
         {
-            for (Transform root = t; root != null; root = root.parent)
-                if (root.parent == null && root.name == Scenes.UIRoot) return "";
             Vector3 at = Camera.main.WorldToScreenPoint(t.position), forward = t.forward;
             double heading = (Math.Round(Math.Atan2(forward.x, forward.z) * 180 / Math.PI) + 360) % 360;
             return string.Format(CultureInfo.InvariantCulture, " at ({0:0.0}, {1:0.0})", at.x, at.y) + (heading == 0 ? "" : " heading " + heading);
