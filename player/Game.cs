@@ -81,7 +81,7 @@ namespace Player
                     && (b.name == name || b.transform.parent != null && b.transform.parent.name + "/" + b.name == name));
                 var collider = button?.GetComponent<BoxCollider>();
                 if (button == null) Console.WriteLine("no button " + name);
-                else if (!button.enabled || (collider != null && !collider.enabled) || Covered(button)) Console.WriteLine(name + " does not respond");
+                else if (!button.enabled || (collider != null && !collider.enabled) || Covered(button) || !Show.Visible(button.gameObject)) Console.WriteLine(name + " does not respond");
                 else
                 {
                     pressed = button;

@@ -13,7 +13,7 @@ namespace Player
     {
         const float UIHalfScreen = 5f;
 
-        static bool Visible(GameObject go)
+        public static bool Visible(GameObject go)
         {
             for (Transform t = go.transform; t != null; t = t.parent)
             {

@@ -24,7 +24,8 @@ namespace Tests
         [Fact]
         public void TogglesFlipTheirSpriteAndPrefAndAReloadShowsTheSavedState()
         {
-            string printed = Run("click Sound", "click Music", "click Vibration");
+            Assert.Contains("Sound does not respond", Run("click Sound"));
+            string printed = Run("click SettingBtnClick", "wait 1.2", "click Sound", "click Music", "click Vibration");
             Assert.Contains("Sound: sprite sound_off", printed);
             Assert.Contains("Music: sprite music_off", printed);
             Assert.Contains("Vibration: sprite vibration off", printed);
@@ -34,7 +35,7 @@ namespace Tests
             Run("load MainPage_New", "wait 0.1");
             Assert.Equal("sound_off", Find<UISprite>("Sound").spriteName);
             Assert.Equal("vibration off", Find<UISprite>("Vibration").spriteName);
-            Run("click Sound");
+            Run("click SettingBtnClick", "wait 1.2", "click Sound");
             Assert.Equal(0, PlayerPrefs.GetInt("sound"));
             Assert.Equal("sound_on", Find<UISprite>("Sound").spriteName);
         }
@@ -70,11 +71,11 @@ namespace Tests
         [Fact]
         public void LinksOpenTheAddressThatTheAccountChooses()
         {
-            Assert.Contains("open URL https://play.google.com/store/apps/details?id=" + Application.identifier, Run("click Like"));
             Assert.Contains("open URL https://play.google.com/store/search?q=cyratix&hl=en", Run("click MoreGames"));
             Assert.Contains("open URL https://sites.google.com/site/belredor", Run("click PrivacyPolicy"));
+            Assert.Contains("open URL https://play.google.com/store/apps/details?id=" + Application.identifier, Run("click ExitBtnClick", "wait 1.2", "click Like"));
             GameObject.Find("MainPage").GetComponent<MainPageScript>().AccountName = MainPageScript.AccountValue.amazon;
-            Assert.Contains("open URL https://www.amazon.com/", Run("click Like"));
+            Assert.Contains("open URL https://www.amazon.com/", Run("wait 1.2", "click ExitBtnClick", "wait 1.2", "click Like"));
         }
     }
 }

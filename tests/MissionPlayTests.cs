@@ -49,7 +49,7 @@ namespace Tests
             Run("load 1", "wait 12");
             Assert.Equal(20, X("LoaderBox"));
             Assert.True(Manager.timer < 80);
-            Assert.Contains("TaskText1: \"NO TASKS AVAILABLE\"", Run("click PauseBtn", "click SeeTaskClick", "wait 1.2", "show"));
+            Assert.Contains("TaskText1: \"NO TASKS AVAILABLE\"", Run("click PauseBtn", "wait 0.3", "click SeeTaskClick", "wait 1.2", "show"));
         }
 
         [Fact]
@@ -138,7 +138,7 @@ namespace Tests
             Manager.totalZombieValue = 0;
             Run("wait 0.1");
             Assert.False(TaskCompletedScript.IsTask2Completed);
-            Run("click OpenChestBox", "wait 0.1");
+            Run("wait 5", "click MissionComplete/NextToSeeTaskResult", "wait 1.1", "click OpenChestBox", "wait 0.1");
             Assert.Equal("ChestBox", Scene);
         }
 

@@ -277,7 +277,11 @@ namespace Tests
         [Fact]
         public void CompletePanelLeadsOn()
         {
-            Win(2);
+            Mission(2);
+            Assert.Contains("MissionComplete/Next_Click does not respond", Run(Started, "click MissionComplete/Next_Click", "wait 0.1"));
+            Assert.Equal("2", Scene);
+            Manager.totalZombieValue = 0;
+            Run("wait 5");
             string printed = Run("click MissionComplete/Next_Click", "wait 0.1");
             Assert.Contains("ad: interstitial asked for", printed);
             Assert.Equal("3", Scene);
@@ -286,10 +290,10 @@ namespace Tests
             Run("wait 5");
             Assert.Equal(4, PlayerPrefs.GetInt("open_level"));
             Win(2);
+            Assert.Contains("rewarded video", Run("click MissionComplete/WatchVideo"));
             Assert.Contains("ad: interstitial asked for", Run("click Shop_cmplt", "wait 1"));
             Assert.Equal((0f, -50f), (GameObject.Find("ShopDialogue").transform.position.x, GameObject.Find("MissionComplete").transform.position.x));
-            Assert.Contains("rewarded video", Run("click MissionComplete/WatchVideo"));
-            foreach (var (button, scene) in new[] { ("ChestBOX_Click", "ChestBox"), ("ModePageBtn_cmplt", "AR_ModeSelect"), ("TaskCompleteResult/Next_Click_Complte", "LevelPage") })
+            foreach (var (button, scene) in new[] { ("ChestBOX_Click", "ChestBox"), ("ModePageBtn_cmplt", "AR_ModeSelect") })
             {
                 Win(2);
                 Run("click " + button, "wait 0.1");
@@ -304,9 +308,12 @@ namespace Tests
             Win(1);
             Run("click MissionComplete/NextToSeeTaskResult", "wait 0.1");
             Assert.Equal("LevelPage", Scene);
-            Win(20);
-            Run("click TaskCompleteResult/Next_Click_Complte", "wait 0.1");
-            Assert.Equal("CongoScene", Scene);
+            foreach (var (mission, scene) in new[] { (2, "LevelPage"), (20, "CongoScene") })
+            {
+                Win(mission);
+                Run("click MissionComplete/NextToSeeTaskResult", "wait 1.1", "click TaskCompleteResult/Next_Click_Complte", "wait 0.1");
+                Assert.Equal(scene, Scene);
+            }
         }
 
         void Lose(int mission)
@@ -330,10 +337,10 @@ namespace Tests
             Assert.Contains("interstitial", Run("click ModePagebtn_fail", "wait 0.1"));
             Assert.Equal(("AR_ModeSelect", 3), (Scene, PlayerPrefs.GetInt("failNo")));
             Lose(2);
+            Assert.Contains("rewarded video", Run("click MissionFailed/WatchVideo"));
             Run("click Shop_fail", "wait 1");
             Assert.Equal(1, GameObject.Find("ShopDialogue").GetComponent<ShopScript>().Shop_call_no);
             Assert.Equal(0, GameObject.Find("ShopDialogue").transform.position.x);
-            Assert.Contains("rewarded video", Run("click MissionFailed/WatchVideo"));
             Lose(2);
             Run("click MissionFailed/NextToSeeTaskResult", "wait 1.1");
             Assert.True(FailScript._IsFailed);
