@@ -51,6 +51,7 @@ public class AR_ModeSelectPage : MonoBehaviour {
 	public void HowToPlayAR_Click(){
 		if (!transparent.activeInHierarchy) {
 						ao=SceneManager.LoadSceneAsync ("AR_HowToPlay");
+						transparent.SetActive (true);
 				}
 	}
 
@@ -65,6 +66,7 @@ public class AR_ModeSelectPage : MonoBehaviour {
 	public void BackToMainPage(){
 		if (!transparent.activeInHierarchy) {
 						ao = SceneManager.LoadSceneAsync ("MainPage_New");
+						transparent.SetActive (true);
 				}
 	}
 

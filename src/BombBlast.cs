@@ -50,9 +50,8 @@ public class BombBlast : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-		// droped is false only after a button release. The next frame without a press detonates
-		// once and re-arms the flag. A release anywhere, not only after dragging this bomb, sets
-		// it.
+		// droped is false only after the release of a drag of this bomb. The next frame without a
+		// press detonates once and re-arms the flag.
 		if (!(Input.GetMouseButtonDown(0)) && !droped) {
 						droped=true;
 			DestroyZombie();
@@ -78,7 +77,7 @@ public class BombBlast : MonoBehaviour {
 				}//if
 		
 		
-		if (Input.GetMouseButtonUp(0))
+		if (Input.GetMouseButtonUp(0) && _mouseState)
 		{
 			_mouseState = false;
 			droped=false;
@@ -166,8 +165,9 @@ public class BombBlast : MonoBehaviour {
 		if (Physics.Raycast(ray.origin,
 		                    ray.direction * 100, out hit))
 		{
-			// The dragged bomb is the first child of the hit collider's object. A hit object with
-			// no children makes GetChild(0) throw.
+			// The dragged bomb is the first child of the hit collider's object; a hit object with
+			// no children gives no target.
+			if (hit.collider.gameObject.transform.childCount > 0)
 			target = hit.collider.gameObject.transform.GetChild(0).gameObject;
 		}
 		if (target != null) {
@@ -192,8 +192,7 @@ public class BombBlast : MonoBehaviour {
 		Destroy (bomb_go, 3f);
 		GameObject[] zombies=GameObject.FindGameObjectsWithTag("zombie");
 
-		// Zombies, health and bar objects all go into one list, so each one found increments
-		// noOfZombies.
+		// Zombies, health and bar objects all go into one list; only the zombies count as kills.
 		GameObject[] zombieHealth=GameObject.FindGameObjectsWithTag("zombieHealth");
 		GameObject[] healthBar=GameObject.FindGameObjectsWithTag("healthBar");
 
@@ -226,21 +225,22 @@ public class BombBlast : MonoBehaviour {
 
 		for(int i=0;i<zombie.Count;i++){
 
-						TaskManager.noOfZombies++;
+						if (zombie[i].tag == "zombie") TaskManager.noOfZombies++;
 			print("name...."+zombie[i].gameObject.name);
-				// The else-if chain checks only the first human with a non-null target. Later
-				// humans are skipped even when that target is not this object.
+				// Each human whose target is this object drops it.
 				if (human1 != null && human1.GetComponent<HumanTarget> ().targetZombie != null) {
 						if (zombie[i].gameObject.name == human1.GetComponent<HumanTarget> ().targetZombie.name) {
 								print("111111");
 								human1.GetComponent<HumanTarget>().CheckTargetAfterBomb(zombie[i].gameObject);
 						}
-				} else if (human2 != null && human2.GetComponent<HumanTarget> ().targetZombie != null) {
+				}
+				if (human2 != null && human2.GetComponent<HumanTarget> ().targetZombie != null) {
 						if (zombie[i].gameObject.name == human2.GetComponent<HumanTarget> ().targetZombie.name) {
 								print("222222");
 								human2.GetComponent<HumanTarget>().CheckTargetAfterBomb(zombie[i].gameObject);
 						}
-				} else if (human3 != null && human3.GetComponent<HumanTarget> ().targetZombie != null) {
+				}
+				if (human3 != null && human3.GetComponent<HumanTarget> ().targetZombie != null) {
 						if (zombie[i].gameObject.name == human3.GetComponent<HumanTarget> ().targetZombie.name) {
 								print("33333");
 								human3.GetComponent<HumanTarget>().CheckTargetAfterBomb(zombie[i].gameObject);

@@ -21,7 +21,8 @@ public class BombDrag : MonoBehaviour {
 		// Update is called once per frame
 		void Update () {
 
-				// A release clears droped; the next frame without a press blasts once and re-arms.
+				// The release of a drag of this bomb clears droped; the next frame without a press blasts
+				// once and re-arms.
 				if (!(Input.GetMouseButtonDown(0)) && !droped) {
 						droped=true;
 						DestroyZombie ();
@@ -46,7 +47,7 @@ public class BombDrag : MonoBehaviour {
 			}//if
 		
 		
-				if (Input.GetMouseButtonUp (0)) {
+				if (Input.GetMouseButtonUp (0) && _mouseState) {
 								_mouseState = false;
 				   				 droped=false;
 				}

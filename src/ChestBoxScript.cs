@@ -88,7 +88,7 @@ public class ChestBoxScript : MonoBehaviour {
 			// With int bounds Random.Range excludes the maximum, so draws fall in 0 to 6. count
 			// must be at most 6 or the retry loop never ends.
 			int generatedRandom=Random.Range(0,7);
-			for(int j=0;j<=i;j++)
+			for(int j=0;j<i;j++)
 			{
 				if(generatedRandom==result[j])
 				{

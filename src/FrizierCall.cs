@@ -34,7 +34,7 @@ public class FrizierCall : MonoBehaviour
 
 
         // GetMouseButtonDown is true only on the press frame, so this triggers on the first frame
-        // after a release that set droped to false.
+        // after the release of a drag of this object, which set droped to false.
         if (Input.GetMouseButtonDown(0) == false && droped == false && _isDefreeze == false)
         {
             droped = true;
@@ -60,7 +60,7 @@ public class FrizierCall : MonoBehaviour
             }
 
         }
-        if (Input.GetMouseButtonUp(0))
+        if (Input.GetMouseButtonUp(0) && _mouseState)
         {
             _mouseState = false;
             droped = false;
@@ -211,7 +211,7 @@ public class FrizierCall : MonoBehaviour
 
     public void DestroyZombie()
     {
-        GameObject _particleEffect = Instantiate(FreezeParticle, this.transform.position, Quaternion.identity);
+        _particleEffect1 = Instantiate(FreezeParticle, this.transform.position, Quaternion.identity);
         GameObject[] _zombiesArray = GameObject.FindGameObjectsWithTag("zombie");
         for (int i = 0; i < _zombiesArray.Length; i++)
         {

@@ -98,11 +98,12 @@ public class HumanTarget : MonoBehaviour
 
 
         // With no current target, the oldest zombie still in this defender's queue becomes the
-        // next target.
+        // next target; zombies destroyed meanwhile, by a bomb or another defender, leave the queue.
         if (targetZombie == null)
         {
             if (gameObject.name == "Human1")
             {
+                HumanTargetsList1.RemoveAll(z => z == null);
                 if (HumanTargetsList1.Count>0)
                 {
                     targetZombie = HumanTargetsList1[0];
@@ -111,6 +112,7 @@ public class HumanTarget : MonoBehaviour
             }
             else if (gameObject.name == "Human2")
             {
+                HumanTargetsList2.RemoveAll(z => z == null);
                 if (HumanTargetsList2.Count>0)
                 {
                     targetZombie = HumanTargetsList2[0];
@@ -119,6 +121,7 @@ public class HumanTarget : MonoBehaviour
             }
             else if (gameObject.name == "Human3")
             {   
+                HumanTargetsList3.RemoveAll(z => z == null);
                 if(HumanTargetsList3.Count>0)
                 {
                     targetZombie = HumanTargetsList3[0];
@@ -146,21 +149,21 @@ public class HumanTarget : MonoBehaviour
     void OnCollisionEnter(Collision col)
     {
 
-        // Only objects tagged "zombie" are queued; a zombie that collides again is added again, so
-        // one zombie can appear more than once in the queue.
+        // Only objects tagged "zombie" are queued, each once; a zombie that collides again is not
+        // added again.
         if (col.gameObject.tag == "zombie")
         {
             if (gameObject.name == "Human1")
             {
-                HumanTargetsList1.Add(col.gameObject);
+                if (!HumanTargetsList1.Contains(col.gameObject)) HumanTargetsList1.Add(col.gameObject);
             }
             else if (gameObject.name == "Human2")
             {
-                HumanTargetsList2.Add(col.gameObject);
+                if (!HumanTargetsList2.Contains(col.gameObject)) HumanTargetsList2.Add(col.gameObject);
             }
             else if (gameObject.name == "Human3")
             {
-                HumanTargetsList3.Add(col.gameObject);
+                if (!HumanTargetsList3.Contains(col.gameObject)) HumanTargetsList3.Add(col.gameObject);
             }
 
             
@@ -405,7 +408,7 @@ public class HumanTarget : MonoBehaviour
 
 
     /// <summary>
-    /// Remove takes out only the first match, so a zombie queued twice leaves one entry behind.
+    /// Takes the zombie out of this defender's queue, where it stands once.
     /// </summary>
     void RemoveZombieFromList(GameObject Zombie)
     {

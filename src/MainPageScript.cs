@@ -68,8 +68,8 @@ public class MainPageScript : MonoBehaviour
         // GetKey is true on every frame the key is held; flg limits the action to one time.
         if (Input.GetKey(KeyCode.Escape) && !flg)
         {
-            // The Escape path does not set transparent, so the other buttons still react while
-            // this exit popup is open.
+            // As ExitBtnClick does, transparent locks the other buttons while this exit popup is open.
+            transparent.enabled = true;
             StartCoroutine(GameObject.Find("EmptyObj").GetComponent<TweenManager>().CallBackAllBtn());
             iTween.ScaleTo(ExitPopUp, iTween.Hash("scale", new Vector3(1f, 1f, 1f),
                "time", 1f,
@@ -195,9 +195,7 @@ public class MainPageScript : MonoBehaviour
     {
         if (Music.GetComponent<UISprite>().spriteName == "music_on")
         {
-            // This is gated on the music setting, not sound, so the click can play while sound is
-            // off.
-            if (PlayerPrefs.GetInt("music") == 0)
+            if (PlayerPrefs.GetInt("sound") == 0)
             {
                 btnsound.Play();
 
@@ -209,7 +207,7 @@ public class MainPageScript : MonoBehaviour
         }
         else if (Music.GetComponent<UISprite>().spriteName == "music_off")
         {
-            if (PlayerPrefs.GetInt("music") == 0)
+            if (PlayerPrefs.GetInt("sound") == 0)
             {
                 btnsound.Play();
 
@@ -226,7 +224,7 @@ public class MainPageScript : MonoBehaviour
     {
         if (Vibration.GetComponent<UISprite>().spriteName == "vibration on")
         {
-            if (PlayerPrefs.GetInt("vibration") == 0)
+            if (PlayerPrefs.GetInt("sound") == 0)
             {
                 btnsound.Play();
 
@@ -237,7 +235,7 @@ public class MainPageScript : MonoBehaviour
         }
         else if (Vibration.GetComponent<UISprite>().spriteName == "vibration off")
         {
-            if (PlayerPrefs.GetInt("vibration") == 0)
+            if (PlayerPrefs.GetInt("sound") == 0)
             {
                 btnsound.Play();
 

@@ -78,33 +78,32 @@ public class TaskCompletedScript : MonoBehaviour
 				//Level:4 respectively
 				//Task2
 				if (levelNo == 4) {
-						// Uses == 10, so the count must be exactly 10 at the moment the timer
-						// reaches 60 s; a kill past 10 before then means it can no longer be met.
-						if (NoOfFemaleDead == 10 && _textManager.GetComponent<TaskManager> ().timer >= 60f && flg2 == false) {
+						// Met once 10 Flesh Eaters are down while the timer still reads 60 s or
+						// more.
+						if (NoOfCoatmanDead >= 10 && _textManager.GetComponent<TaskManager> ().timer >= 60f && flg2 == false) {
 								IsTask2Completed = true; 
 								flg2 = true;
 						}
 			   
 				} else if (levelNo == 8) {//Level:8 respectively
-						if (NoOfFemaleDead == 10 && _textManager.GetComponent<TaskManager> ().timer >= 60f && flg1 == false) {
+						if (NoOfFemaleDead >= 10 && _textManager.GetComponent<TaskManager> ().timer >= 60f && flg1 == false) {
 								IsTask1Completed = true;
 								flg1 = true;
 						}
 					
-						if (NoOfSkeltonDaed == 10 && _textManager.GetComponent<TaskManager> ().timer >= 60f && flg2 == false) {
+						if (NoOfSkeltonDaed >= 10 && _textManager.GetComponent<TaskManager> ().timer >= 60f && flg2 == false) {
 								IsTask2Completed = true;
 								flg2 = true;
 						}
 					
 				} else if (levelNo == 12) {//Level:12 respectively
-						if (NoOfSkeltonDaed == 10 && _textManager.GetComponent<TaskManager> ().timer >= 60f && flg1 == false) {
+						if (NoOfSkeltonDaed >= 10 && _textManager.GetComponent<TaskManager> ().timer >= 60f && flg1 == false) {
 								IsTask1Completed = true;	
 								flg1 = true;
 						}
 						
 				} else if (levelNo == 17) {//Level:17 respectively
-						// Uses the total zombie count, so here 10 or more is enough once the timer
-						// reaches 60 s.
+						// Uses the total zombie count.
 						if (TaskManager.noOfZombies >= 10 && _textManager.GetComponent<TaskManager> ().timer >= 60f  && flg2 == false) {
 								IsTask2Completed = true;
 								flg2 = true;
@@ -157,7 +156,7 @@ public class TaskCompletedScript : MonoBehaviour
 				
 						} else if (levelNo == 7) {//Level:7 respectively
 				
-								if (NoOfCoatmanDead >= 25 && flg1 == false) {
+								if (NoOfCoatmanDead >= 20 && flg1 == false) {
 										IsTask1Completed = true;
 										flg1 = true;
 								}
@@ -273,9 +272,7 @@ public class TaskCompletedScript : MonoBehaviour
 												flg1 = true;
 										}
 								}
-								// Exact-match check; 20 kills are needed at the time the win is
-								// reported, more than 20 do not count.
-								if (NoOfDogDead == 20  && flg2 == false) {
+								if (NoOfDogDead >= 20  && flg2 == false) {
 										IsTask2Completed = true;
 										flg2 = true;
 								}
@@ -419,7 +416,7 @@ public class TaskCompletedScript : MonoBehaviour
 				
 						} else if (levelNo == 16) {//Level:16 respectively
 				
-								if (NoOfDogDead == 20 && flg2 == false) {
+								if (NoOfDogDead >= 20 && flg2 == false) {
 										IsTask2Completed = true;
 										flg2 = true;
 								}

@@ -394,13 +394,13 @@ public class TaskManager : MonoBehaviour
             }
 
 
-            // These two checks run after the timed comparison in the same frame. If both health
-            // values reach zero together, IsWinner and isFailed are both set.
+            // These two checks run after the timed comparison in the same frame. A mission already
+            // failed, or failed in this frame, is not won as well.
             if (totalhumanValue <= 0) {
                 isFailed = true;
             }
 
-            if (totalZombieValue <= 0) {
+            if (totalZombieValue <= 0 && !isFailed) {
                 IsWinner = true;
             }
         }

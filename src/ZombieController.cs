@@ -46,8 +46,8 @@ public class ZombieController : MonoBehaviour {
         // One zombie per wave, then a wait of interval before ZombieCount is released.
         for (int i = 0; i < 1; i++)
         {
-            // Integer Random.Range excludes its max, so the last child is never chosen.
-            int index = Random.Range(0, transform.childCount - 1);
+            // Integer Random.Range excludes its max, so any child can be chosen.
+            int index = Random.Range(0, transform.childCount);
             Vector3 spawnPosition = new Vector3(this.transform.GetChild(index).transform.position.x, spawnValues.y - 3, this.transform.GetChild(index).transform.position.z);
             GameObject toInstantiate = GetTargetZombie();
             GameObject newzombie = Instantiate(toInstantiate, spawnPosition, Quaternion.Euler(0, 180, 0)) as GameObject;

@@ -138,7 +138,7 @@ public class ZombieMove : MonoBehaviour
         }
         // This starts once the ground is touched. Each frame it checks that EndTarget is still one
         // of the remaining points; if not, it rerolls a random one. A point destroyed by another
-        // zombie is therefore replaced.
+        // zombie, which takes it out of every zombie's list, is therefore replaced.
         if (isCheckTarget && targetPointsList.Count > 0)
         {
             // isChangeTarget is static, so every zombie writes to the same flag and the last one
@@ -368,14 +368,14 @@ public class ZombieMove : MonoBehaviour
             Sounds.transform.GetChild(2).GetComponent<AudioSource>().Play();
             // The target point is removed by its position, as a zombie that started after another
             // human died holds a shorter list.
-            targetPointsList.Remove(targetPt1.transform.position);
+            RemoveTargetPoint(targetPt1.transform.position);
             Destroy(humanBar1.transform.parent.gameObject);
             Destroy(targetPt1);
         }
         else if (target_human == human2)
         {
             Sounds.transform.GetChild(2).GetComponent<AudioSource>().Play();
-            targetPointsList.Remove(targetPt2.transform.position);
+            RemoveTargetPoint(targetPt2.transform.position);
             Destroy(humanBar2.transform.parent.gameObject);
             Destroy(targetPt2);
         }
@@ -383,7 +383,7 @@ public class ZombieMove : MonoBehaviour
         {
             // Human3 plays a different death sound, child 3, while the others use child 2.
             Sounds.transform.GetChild(3).GetComponent<AudioSource>().Play();
-            targetPointsList.Remove(targetPt3.transform.position);
+            RemoveTargetPoint(targetPt3.transform.position);
             Destroy(humanBar3.transform.parent.gameObject);
             Destroy(targetPt3);
         }
@@ -412,6 +412,14 @@ public class ZombieMove : MonoBehaviour
             // returns the zero vector.
             NewEndTarget = ChangeTarget(EndTarget);   //  new target for  zombie to hit   
             EndTarget = NewEndTarget;
+        }
+    }
+    // Each zombie holds its own copy of the points, so a dead human's point leaves every list.
+    private void RemoveTargetPoint(Vector3 point)
+    {
+        foreach (GameObject zombie in GameObject.FindGameObjectsWithTag("zombie"))
+        {
+            zombie.GetComponent<ZombieMove>().targetPointsList.Remove(point);
         }
     }
     public void FemaleHitCount()  // For female zombie 

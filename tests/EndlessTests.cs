@@ -94,6 +94,7 @@ namespace Tests
             Assert.Equal("2", Find<TextMesh>("FireCount").text);
             Run("wait 1.1");
             Assert.Null(GameObject.Find("Electric"));
+            Assert.Equal(2, PlayerLoop.SceneComponents<BombDrag>().Count());
             Run("tap Shotgun", "tap Shotgun", "tap Shotgun", "tap Shotgun", "wait 1.1", "tap Shotgun");
             Assert.Null(GameObject.Find("Electric"));
             Assert.Equal("0", Find<TextMesh>("FireCount").text);

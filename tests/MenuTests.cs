@@ -198,6 +198,8 @@ namespace Tests
             Assert.Equal(at, GameObject.Find("Chest").transform.position);
             Assert.DoesNotContain("vibrate", Run("tap Chest"));
             Assert.Equal(3, Cards().Length);
+            var drawn = Enumerable.Range(0, 3).SelectMany(_ => { Run("load ChestBox", "tap Chest", "tap Chest", "tap Chest", "wait 2.2"); return Cards(); });
+            Assert.Contains("Card1(Clone)", drawn);
             PlayerPrefs.SetInt("vibration", 1);
             Assert.DoesNotContain("vibrate", Run("load ChestBox", "tap Chest"));
         }

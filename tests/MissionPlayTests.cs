@@ -59,13 +59,20 @@ namespace Tests
             Run(Started);
             Assert.Contains("Buy from shop", Run("tap BombBtn"));
             PlayerPrefs.SetInt("bombpower", 2);
-            Zombie(0, -8, 4.3f);
-            Zombie(0, -7.5f, 4.4f);
-            Assert.Contains("Patlu zombie(Clone): sprite Patlu zombie at (-8.0, 4.3)", Run("wait 1.1", "show"));
-            Assert.NotNull(Find<HumanTarget>("Human1").targetZombie);
-            Run("drag BombBtn -8 4", "wait 0.6");
-            Assert.Equal((2, 980f), (TaskCompletedScript.NoOfPatluDead, Manager.totalZombieValue));
-            Assert.True(Find<HumanTarget>("Human1").targetZombie == null);
+            var boss = Zombie(6, -8, 4.3f);
+            Zombie(0, 8, 4.3f);
+            Zombie(0, 8.5f, 4.4f);
+            Assert.Contains("Patlu zombie(Clone): sprite Patlu zombie at (8.0, 4.3)", Run("wait 1.1", "show"));
+            Assert.Equal(boss, Find<HumanTarget>("Human1").targetZombie);
+            var target = Find<HumanTarget>("Human3").targetZombie;
+            Assert.NotNull(target);
+            Run("drag BombBtn 8 4");
+            Assert.NotEqual(target, Find<HumanTarget>("Human3").targetZombie);
+            Assert.DoesNotContain("Exception", Run("tap Human3", "wait 0.6"));
+            Assert.Equal((2, 2, 980f), (TaskCompletedScript.NoOfPatluDead, TaskManager.noOfZombies, Manager.totalZombieValue));
+            var next = Zombie(0, 8, 4.3f);
+            Run("wait 1.1");
+            Assert.Equal(next, Find<HumanTarget>("Human3").targetZombie);
             Assert.Equal(4, PlayerPrefs.GetInt("TotalBomb"));
             Assert.Equal("4", Text("Bomb_CountMesh"));
             Run("drag BombBtn 60 60");
@@ -114,7 +121,7 @@ namespace Tests
         {
             Mission(4);
             Run(Started);
-            TaskCompletedScript.NoOfFemaleDead = 10;
+            TaskCompletedScript.NoOfCoatmanDead = 11;
             Run("wait 0.1");
             Assert.True(TaskCompletedScript.IsTask2Completed);
             Assert.False(TaskCompletedScript.IsTask1Completed);
@@ -131,6 +138,13 @@ namespace Tests
             Assert.True(Active("HighlightCoins") && Active("HighlightCheckBox"));
             Assert.False(Active("DullCoins") || Active("DullCheckBox"));
             Assert.True(Find<UISprite>("CheckMark").enabled);
+
+            Mission(7);
+            Run(Started);
+            TaskCompletedScript.NoOfCoatmanDead = 20;
+            Manager.totalZombieValue = 0;
+            Run("wait 0.1");
+            Assert.True(TaskCompletedScript.IsTask1Completed);
 
             PlayerPrefs.SetInt("bombpower", 2);
             Mission(10);

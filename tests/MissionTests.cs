@@ -78,6 +78,15 @@ namespace Tests
             Assert.DoesNotContain("Exception", printed);
             Assert.Null(GameObject.Find("Human3"));
             Assert.Equal("zombiehit", boss.GetComponent<Animator>().state);
+
+            // Zombies walking to a human that another one kills turn to those left.
+            Mission(2);
+            Run(Started);
+            var walkers = new[] { -6f, -3f, 3f, 6f }.Select(x => Zombie(0, x, 20)).ToArray();
+            Zombie(6, -8, 4.3f);
+            GameObject.Find("healthValue1").GetComponent<TextMesh>().text = "50";
+            Run("wait 12");
+            Assert.DoesNotContain(walkers, w => w != null && Vector3.Distance(w.transform.position, new Vector3(-8, 0.5f, 3)) < 1);
         }
 
         [Fact]
@@ -100,7 +109,12 @@ namespace Tests
             Run(Started);
             var first = Zombie(0, -8, 4.3f);
             var second = Zombie(1, -8.2f, 4.4f);
-            Run("wait 2.1");
+            Run("wait 0.5");
+            // The first bounces off its defender and touches it again.
+            first.transform.position += new Vector3(0, 0, 3);
+            Run("wait 0.1");
+            first.transform.position -= new Vector3(0, 0, 3);
+            Run("wait 1.5");
             Assert.Equal((990f, 1, 1), (Manager.totalZombieValue, TaskManager.noOfZombies, TaskCompletedScript.NoOfPatluDead));
             Assert.Equal("zombiedeath", first.GetComponent<Animator>().state);
             Run("wait 1.5");
@@ -243,9 +257,11 @@ namespace Tests
         {
             Mission(2);
             Run(Started);
-            Manager.totalhumanValue = 0;
+            (Manager.totalhumanValue, Manager.totalZombieValue) = (0, 0);
             Run("wait 3");
             Assert.True(Manager.isFailed);
+            Assert.False(Manager.IsWinner);
+            Assert.Equal(0, PlayerPrefs.GetInt("open_level"));
             Assert.Equal(0, GameObject.Find("MissionFailed").transform.position.x);
             Assert.Equal("0%", Text("YouPercent_fail"));
 
