@@ -17,7 +17,7 @@ public class BombClick : MonoBehaviour {
 		// Each spawn uses one of bombValue; at 0 presses do nothing.
 		if (bombValue > 0) {
 						bombValue--;
-						GameObject clone_go = Instantiate (Bomb, transform.position, Quaternion.identity)as GameObject;
+						Instantiate (Bomb, transform.position, Quaternion.identity);
 
 				}
 

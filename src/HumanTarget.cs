@@ -189,7 +189,7 @@ public class HumanTarget : MonoBehaviour
                 patluHit++;
                 targetZombie.GetComponentInChildren<AudioSource>().Play();
 
-                GameObject _patluBlood = (GameObject)Instantiate(bloodeffect, targetZombie.transform.position, Quaternion.identity);
+                GameObject _patluBlood = Instantiate(bloodeffect, targetZombie.transform.position, Quaternion.identity);
                 Destroy(_patluBlood, 2);
 
                 // Patlu: two strikes each take 0.5 off the bar's x scale, so from a scale of 1 the
@@ -228,7 +228,7 @@ public class HumanTarget : MonoBehaviour
                 femaleHit++;
                 targetZombie.GetComponentInChildren<AudioSource>().Play();
 
-                GameObject _FemaleBlood = (GameObject)Instantiate(bloodeffect, targetZombie.transform.position, Quaternion.identity);
+                GameObject _FemaleBlood = Instantiate(bloodeffect, targetZombie.transform.position, Quaternion.identity);
                 Destroy(_FemaleBlood, 2);
 
                 // Female: four strikes of 0.25 each empty a bar of scale 1, and the fourth is the
@@ -258,7 +258,7 @@ public class HumanTarget : MonoBehaviour
             {
                 coatmanHit++;
 
-                GameObject _CoatManBlood = (GameObject)Instantiate(bloodeffect, targetZombie.transform.position, Quaternion.identity);
+                GameObject _CoatManBlood = Instantiate(bloodeffect, targetZombie.transform.position, Quaternion.identity);
                 Destroy(_CoatManBlood, 2);
 
                 targetZombie.GetComponentInChildren<AudioSource>().Play();
@@ -290,7 +290,7 @@ public class HumanTarget : MonoBehaviour
                 jumperHit++;
                 targetZombie.GetComponentInChildren<AudioSource>().Play();
 
-                GameObject _jumperBlood = (GameObject)Instantiate(bloodeffect, targetZombie.transform.position, Quaternion.identity);
+                GameObject _jumperBlood = Instantiate(bloodeffect, targetZombie.transform.position, Quaternion.identity);
                 Destroy(_jumperBlood, 2);
 
                 // Jumper: dies on the fourth strike and is worth 30.
@@ -320,7 +320,7 @@ public class HumanTarget : MonoBehaviour
                 skeletonHit++;
                 targetZombie.GetComponentInChildren<AudioSource>().Play();
 
-                GameObject _skeletonBlood = (GameObject)Instantiate(bloodeffect, targetZombie.transform.position, Quaternion.identity);
+                GameObject _skeletonBlood = Instantiate(bloodeffect, targetZombie.transform.position, Quaternion.identity);
                 Destroy(_skeletonBlood, 2);
 
                 // Skeleton: dies on the third strike and is worth 15.
@@ -350,7 +350,7 @@ public class HumanTarget : MonoBehaviour
                 dogHit++;
                 targetZombie.GetComponentInChildren<AudioSource>().Play();
 
-                GameObject _dogBlood = (GameObject)Instantiate(bloodeffect, targetZombie.transform.position, Quaternion.identity);
+                GameObject _dogBlood = Instantiate(bloodeffect, targetZombie.transform.position, Quaternion.identity);
                 Destroy(_dogBlood, 2);
 
                 // Dog: dies on the fourth strike and is worth 25.
@@ -380,7 +380,7 @@ public class HumanTarget : MonoBehaviour
                 bossHit++;
                 targetZombie.GetComponentInChildren<AudioSource>().Play();
 
-                GameObject _bossBlood = (GameObject)Instantiate(bloodeffect, targetZombie.transform.position, Quaternion.identity);
+                GameObject _bossBlood = Instantiate(bloodeffect, targetZombie.transform.position, Quaternion.identity);
                 Destroy(_bossBlood, 2);
 
                 // Boss: dies on the sixth strike, after the bar has lost 6 × 0.22 = 1.32 in x
@@ -531,7 +531,7 @@ public class HumanTarget : MonoBehaviour
     void HumanDeath()
     {
         print("after death particle...");
-        GameObject particle = (GameObject)Instantiate(afterHumanDeadParticle, transform.localPosition, Quaternion.identity);
+        GameObject particle = Instantiate(afterHumanDeadParticle, transform.localPosition, Quaternion.identity);
         particle.GetComponentInChildren<ParticleSystem>().Play();
         Destroy(gameObject, 1);
     }

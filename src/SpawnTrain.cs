@@ -135,7 +135,7 @@ public class SpawnTrain : MonoBehaviour {
                             {
                                   particlePos = new Vector3(0, 0, 1.69f);
                             }
-                    GameObject obj = Instantiate(FireTrainParticle, particlePos, Quaternion.identity) as GameObject;
+                    GameObject obj = Instantiate(FireTrainParticle, particlePos, Quaternion.identity);
                     _isFire1 = true;
                     StartCoroutine(FireParticleDestroy(obj));
                 }
@@ -176,7 +176,7 @@ public void Click2()
                 {
                      particlePos = new Vector3(0, 0,-15.59f);
                 }
-                GameObject obj = Instantiate(FireTrainParticle, particlePos, Quaternion.Euler(19.71f, 0, 0)) as GameObject;
+                GameObject obj = Instantiate(FireTrainParticle, particlePos, Quaternion.Euler(19.71f, 0, 0));
                 _isFire2 = true;
                 StartCoroutine(FireParticleDestroy(obj));
             }
@@ -212,7 +212,7 @@ public void Click2()
 				{
 					particlePos = new Vector3(-11.63f, 0,-4.02f);
 				}
-                GameObject obj = Instantiate(FireTrainParticle, particlePos, Quaternion.Euler(0, 90, 0)) as GameObject;
+                GameObject obj = Instantiate(FireTrainParticle, particlePos, Quaternion.Euler(0, 90, 0));
                 _isFire3 = true;
                 StartCoroutine(FireParticleDestroy(obj));
             }
@@ -247,7 +247,7 @@ public void Click2()
                       {
                              particlePos = new Vector3(22.75f, 0, 0);
                       }
-                    GameObject obj = Instantiate(FireTrainParticle, particlePos, Quaternion.Euler(-5.3f, 90, 0)) as GameObject;
+                    GameObject obj = Instantiate(FireTrainParticle, particlePos, Quaternion.Euler(-5.3f, 90, 0));
                     _isFire4 = true;
                     StartCoroutine(FireParticleDestroy(obj));
                 }

@@ -50,7 +50,7 @@ public class ZombieController : MonoBehaviour {
             int index = Random.Range(0, transform.childCount);
             Vector3 spawnPosition = new Vector3(this.transform.GetChild(index).transform.position.x, spawnValues.y - 3, this.transform.GetChild(index).transform.position.z);
             GameObject toInstantiate = GetTargetZombie();
-            GameObject newzombie = Instantiate(toInstantiate, spawnPosition, Quaternion.Euler(0, 180, 0)) as GameObject;
+            GameObject newzombie = Instantiate(toInstantiate, spawnPosition, Quaternion.Euler(0, 180, 0));
             newzombie.transform.parent = ARZombieGen.transform;
             allCharacterCount++;
             yield return new WaitForSeconds(interval);
