@@ -167,8 +167,8 @@ public class BombBlast : MonoBehaviour {
 		{
 			// The dragged bomb is the first child of the hit collider's object; a hit object with
 			// no children gives no target.
-			if (hit.collider.gameObject.transform.childCount > 0)
-			target = hit.collider.gameObject.transform.GetChild(0).gameObject;
+			if (hit.collider.transform.childCount > 0)
+			target = hit.collider.transform.GetChild(0).gameObject;
 		}
 		if (target != null) {
 			print (target.name);

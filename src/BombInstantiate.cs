@@ -45,7 +45,7 @@ public class BombInstantiate : MonoBehaviour {
 						PlayerPrefs.SetInt ("TotalBomb", availableBomb);
 						availableBomb = PlayerPrefs.GetInt ("TotalBomb");
 						BombCountLabel.text = availableBomb.ToString();
-						GameObject prefab_go = Instantiate (Bomb, new Vector3 (transform.position.x, transform.position.y, transform.position.z), Quaternion.Euler (0, 180, 0));
+						GameObject prefab_go = Instantiate (Bomb, transform.position, Quaternion.Euler (0, 180, 0));
 						prefab_go.transform.parent = gameObject.transform;
 						isBombDestroyed = true;
 				} else {

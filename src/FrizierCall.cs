@@ -147,9 +147,9 @@ public class FrizierCall : MonoBehaviour
         // The direction is scaled by 100 but the cast length is unlimited.
         if (Physics.Raycast(ray.origin, ray.direction * 100, out hit))
         {
-            if (hit.collider.gameObject.transform.childCount > 0)
+            if (hit.collider.transform.childCount > 0)
             {
-                target = hit.collider.gameObject.transform.GetChild(0).gameObject;
+                target = hit.collider.transform.GetChild(0).gameObject;
             }
         }
         return target;
@@ -168,15 +168,15 @@ public class FrizierCall : MonoBehaviour
         for (int j = 0; j < toDestroy.Count; j++)
         {
            
-            print(toDestroy[j].gameObject.name);
+            print(toDestroy[j].name);
          
             
             
             // Freezing means disabling movement, making the rigidbody kinematic and putting the
             // animator into playback so it stops advancing.
-            toDestroy[j].gameObject.GetComponent<ZombieMove>().enabled = false;
-            toDestroy[j].gameObject.GetComponent<Rigidbody>().isKinematic = true;
-            toDestroy[j].gameObject.GetComponent<Animator>().StartPlayback();
+            toDestroy[j].GetComponent<ZombieMove>().enabled = false;
+            toDestroy[j].GetComponent<Rigidbody>().isKinematic = true;
+            toDestroy[j].GetComponent<Animator>().StartPlayback();
 
         }
         StartCoroutine(DefrizzeAll());
@@ -194,11 +194,11 @@ public class FrizierCall : MonoBehaviour
         {
             // Zombies killed during the freeze are destroyed objects, and Unity's overloaded null
             // check skips them.
-            if (toDestroy[o].gameObject != null)
+            if (toDestroy[o] != null)
             {
-                toDestroy[o].gameObject.GetComponent<ZombieMove>().enabled = true;
-                toDestroy[o].gameObject.GetComponent<Rigidbody>().isKinematic = false;
-                toDestroy[o].gameObject.GetComponent<Animator>().StopPlayback();
+                toDestroy[o].GetComponent<ZombieMove>().enabled = true;
+                toDestroy[o].GetComponent<Rigidbody>().isKinematic = false;
+                toDestroy[o].GetComponent<Animator>().StopPlayback();
 
             }
 
@@ -222,12 +222,12 @@ public class FrizierCall : MonoBehaviour
         }
         for (int j = 0; j < toDestroy.Count; j++)
         {
-            if (toDestroy[j].gameObject != null)
+            if (toDestroy[j] != null)
             {
-                print(toDestroy[j].gameObject.name);
-                toDestroy[j].gameObject.GetComponent<ZombieMove>().enabled = false;
-                toDestroy[j].gameObject.GetComponent<Rigidbody>().isKinematic = true;
-                toDestroy[j].gameObject.GetComponent<Animator>().StartPlayback();
+                print(toDestroy[j].name);
+                toDestroy[j].GetComponent<ZombieMove>().enabled = false;
+                toDestroy[j].GetComponent<Rigidbody>().isKinematic = true;
+                toDestroy[j].GetComponent<Animator>().StartPlayback();
             }
         }
         StartCoroutine(DefrizzeAll());

@@ -43,9 +43,9 @@ public class FrizierInstantiate : MonoBehaviour
             availableFrizzierpower = PlayerPrefs.GetInt("TotalFrizzier");
             FrizzierCountLabel.text = availableFrizzierpower.ToString();
            
-            GameObject frizzier_prefab = Instantiate(frizzier, new Vector3(transform.position.x, transform.position.y, transform.position.z), Quaternion.Euler(0, 180, 0));
+            GameObject frizzier_prefab = Instantiate(frizzier, transform.position, Quaternion.Euler(0, 180, 0));
             // Parented to the button so it moves with the AR target until it is dragged.
-            frizzier_prefab.gameObject.transform.SetParent(gameObject.transform);
+            frizzier_prefab.transform.SetParent(gameObject.transform);
             isFrizzierDestroyed = true;
 
         }

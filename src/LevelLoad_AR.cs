@@ -39,7 +39,7 @@ public class LevelLoad_AR : MonoBehaviour
         if (!Is_Clicked)
         {
             // The button's name must be the level number as an integer.
-            current_level = int.Parse(gameObject.transform.gameObject.name);
+            current_level = int.Parse(gameObject.name);
 
             Is_Clicked = true;
 

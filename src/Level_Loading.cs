@@ -29,7 +29,7 @@ public class Level_Loading : MonoBehaviour
     public void LoadLevel()
     {
         // The button object's name must be a plain integer level number, or int.Parse throws.
-        current_level = int.Parse(gameObject.transform.gameObject.name);
+        current_level = int.Parse(gameObject.name);
 
         PlayerPrefs.SetInt("Level", current_level);
         

@@ -152,38 +152,38 @@ public class TaskManager : MonoBehaviour
         yield return new WaitForSeconds(1f);
         if (zombieSkulls.transform.GetChild(0).gameObject.activeInHierarchy)
         {
-            iTween.ScaleFrom(zombieSkulls.transform.GetChild(0).transform.gameObject, iTween.Hash("scale", new Vector3(3, 3, 3), "time", 0.01f, "easetype", iTween.EaseType.easeInOutBounce));
-            iTween.ScaleTo(zombieSkulls.transform.GetChild(0).transform.gameObject, iTween.Hash("scale", new Vector3(1, 1, 1), "time", 0f, "easetype", iTween.EaseType.easeInOutBounce));
+            iTween.ScaleFrom(zombieSkulls.transform.GetChild(0).gameObject, iTween.Hash("scale", new Vector3(3, 3, 3), "time", 0.01f, "easetype", iTween.EaseType.easeInOutBounce));
+            iTween.ScaleTo(zombieSkulls.transform.GetChild(0).gameObject, iTween.Hash("scale", new Vector3(1, 1, 1), "time", 0f, "easetype", iTween.EaseType.easeInOutBounce));
         }
         yield return new WaitForSeconds(0.6f);
         if (zombieSkulls.transform.GetChild(1).gameObject.activeInHierarchy)
         {
-            iTween.ScaleFrom(zombieSkulls.transform.GetChild(1).transform.gameObject, iTween.Hash("scale", new Vector3(3, 3, 3), "time", 0.01f, "easetype", iTween.EaseType.easeInOutBounce));
-            iTween.ScaleTo(zombieSkulls.transform.GetChild(1).transform.gameObject, iTween.Hash("scale", new Vector3(1, 1, 1), "time", 0f, "easetype", iTween.EaseType.easeInOutBounce));
+            iTween.ScaleFrom(zombieSkulls.transform.GetChild(1).gameObject, iTween.Hash("scale", new Vector3(3, 3, 3), "time", 0.01f, "easetype", iTween.EaseType.easeInOutBounce));
+            iTween.ScaleTo(zombieSkulls.transform.GetChild(1).gameObject, iTween.Hash("scale", new Vector3(1, 1, 1), "time", 0f, "easetype", iTween.EaseType.easeInOutBounce));
         }
         yield return new WaitForSeconds(0.6f);
         if (zombieSkulls.transform.GetChild(2).gameObject.activeInHierarchy)
         {
-            iTween.ScaleFrom(zombieSkulls.transform.GetChild(2).transform.gameObject, iTween.Hash("scale", new Vector3(3, 3, 3), "time", 0.01f, "easetype", iTween.EaseType.easeInOutBounce));
-            iTween.ScaleTo(zombieSkulls.transform.GetChild(2).transform.gameObject, iTween.Hash("scale", new Vector3(1, 1, 1), "time", 0f, "easetype", iTween.EaseType.easeInOutBounce));
+            iTween.ScaleFrom(zombieSkulls.transform.GetChild(2).gameObject, iTween.Hash("scale", new Vector3(3, 3, 3), "time", 0.01f, "easetype", iTween.EaseType.easeInOutBounce));
+            iTween.ScaleTo(zombieSkulls.transform.GetChild(2).gameObject, iTween.Hash("scale", new Vector3(1, 1, 1), "time", 0f, "easetype", iTween.EaseType.easeInOutBounce));
         }
         yield return new WaitForSeconds(1f);
-        if (youSkulls.transform.GetChild(0).transform.gameObject.activeInHierarchy)
+        if (youSkulls.transform.GetChild(0).gameObject.activeInHierarchy)
         {
-            iTween.ScaleFrom(youSkulls.transform.GetChild(0).transform.gameObject, iTween.Hash("scale", new Vector3(3, 3, 3), "time", 0.2f, "easetype", iTween.EaseType.easeInOutBounce));
-            iTween.ScaleTo(youSkulls.transform.GetChild(0).transform.gameObject, iTween.Hash("scale", new Vector3(1, 1, 1), "time", 0f, "easetype", iTween.EaseType.easeInOutBounce));
+            iTween.ScaleFrom(youSkulls.transform.GetChild(0).gameObject, iTween.Hash("scale", new Vector3(3, 3, 3), "time", 0.2f, "easetype", iTween.EaseType.easeInOutBounce));
+            iTween.ScaleTo(youSkulls.transform.GetChild(0).gameObject, iTween.Hash("scale", new Vector3(1, 1, 1), "time", 0f, "easetype", iTween.EaseType.easeInOutBounce));
         }
         yield return new WaitForSeconds(0.6f);
-        if (youSkulls.transform.GetChild(1).transform.gameObject.activeInHierarchy)
+        if (youSkulls.transform.GetChild(1).gameObject.activeInHierarchy)
         {
-            iTween.ScaleFrom(youSkulls.transform.GetChild(1).transform.gameObject, iTween.Hash("scale", new Vector3(3, 3, 3), "time", 0.2f, "easetype", iTween.EaseType.easeInOutBounce));
-            iTween.ScaleTo(youSkulls.transform.GetChild(1).transform.gameObject, iTween.Hash("scale", new Vector3(1, 1, 1), "time", 0f, "easetype", iTween.EaseType.easeInOutBounce));
+            iTween.ScaleFrom(youSkulls.transform.GetChild(1).gameObject, iTween.Hash("scale", new Vector3(3, 3, 3), "time", 0.2f, "easetype", iTween.EaseType.easeInOutBounce));
+            iTween.ScaleTo(youSkulls.transform.GetChild(1).gameObject, iTween.Hash("scale", new Vector3(1, 1, 1), "time", 0f, "easetype", iTween.EaseType.easeInOutBounce));
         }
         yield return new WaitForSeconds(0.6f);
-        if (youSkulls.transform.GetChild(2).transform.gameObject.activeInHierarchy)
+        if (youSkulls.transform.GetChild(2).gameObject.activeInHierarchy)
         {
-            iTween.ScaleFrom(youSkulls.transform.GetChild(2).transform.gameObject, iTween.Hash("scale", new Vector3(3, 3, 3), "time", 0.2f, "easetype", iTween.EaseType.easeInOutBounce));
-            iTween.ScaleTo(youSkulls.transform.GetChild(2).transform.gameObject, iTween.Hash("scale", new Vector3(1, 1, 1), "time", 0f, "easetype", iTween.EaseType.easeInOutBounce));
+            iTween.ScaleFrom(youSkulls.transform.GetChild(2).gameObject, iTween.Hash("scale", new Vector3(3, 3, 3), "time", 0.2f, "easetype", iTween.EaseType.easeInOutBounce));
+            iTween.ScaleTo(youSkulls.transform.GetChild(2).gameObject, iTween.Hash("scale", new Vector3(1, 1, 1), "time", 0f, "easetype", iTween.EaseType.easeInOutBounce));
         }
     }
 
@@ -206,40 +206,40 @@ public class TaskManager : MonoBehaviour
         yield return new WaitForSeconds(0.5f);
         iTween.MoveTo(shop_btn_cmplt, iTween.Hash("position", new Vector3(shop_btn_cmplt.transform.position.x, -0.5f, 0f), "time", 0.4f, "easetype", iTween.EaseType.easeOutBack));
         yield return new WaitForSeconds(1f);
-        if (youSkulls_cmplt.transform.GetChild(0).transform.gameObject.activeInHierarchy)
+        if (youSkulls_cmplt.transform.GetChild(0).gameObject.activeInHierarchy)
         {
-            iTween.ScaleFrom(youSkulls_cmplt.transform.GetChild(0).transform.gameObject, iTween.Hash("scale", new Vector3(3, 3, 3), "time", 0.2f, "easetype", iTween.EaseType.easeInOutBounce));
-            iTween.ScaleTo(youSkulls_cmplt.transform.GetChild(0).transform.gameObject, iTween.Hash("scale", new Vector3(1, 1, 1), "time", 0f, "easetype", iTween.EaseType.easeInOutBounce));
+            iTween.ScaleFrom(youSkulls_cmplt.transform.GetChild(0).gameObject, iTween.Hash("scale", new Vector3(3, 3, 3), "time", 0.2f, "easetype", iTween.EaseType.easeInOutBounce));
+            iTween.ScaleTo(youSkulls_cmplt.transform.GetChild(0).gameObject, iTween.Hash("scale", new Vector3(1, 1, 1), "time", 0f, "easetype", iTween.EaseType.easeInOutBounce));
         }
         yield return new WaitForSeconds(0.6f);
-        if (youSkulls_cmplt.transform.GetChild(1).transform.gameObject.activeInHierarchy)
+        if (youSkulls_cmplt.transform.GetChild(1).gameObject.activeInHierarchy)
         {
-            iTween.ScaleFrom(youSkulls_cmplt.transform.GetChild(1).transform.gameObject, iTween.Hash("scale", new Vector3(3, 3, 3), "time", 0.2f, "easetype", iTween.EaseType.easeInOutBounce));
-            iTween.ScaleTo(youSkulls_cmplt.transform.GetChild(1).transform.gameObject, iTween.Hash("scale", new Vector3(1, 1, 1), "time", 0f, "easetype", iTween.EaseType.easeInOutBounce));
+            iTween.ScaleFrom(youSkulls_cmplt.transform.GetChild(1).gameObject, iTween.Hash("scale", new Vector3(3, 3, 3), "time", 0.2f, "easetype", iTween.EaseType.easeInOutBounce));
+            iTween.ScaleTo(youSkulls_cmplt.transform.GetChild(1).gameObject, iTween.Hash("scale", new Vector3(1, 1, 1), "time", 0f, "easetype", iTween.EaseType.easeInOutBounce));
         }
         yield return new WaitForSeconds(0.6f);
-        if (youSkulls_cmplt.transform.GetChild(2).transform.gameObject.activeInHierarchy)
+        if (youSkulls_cmplt.transform.GetChild(2).gameObject.activeInHierarchy)
         {
-            iTween.ScaleFrom(youSkulls_cmplt.transform.GetChild(2).transform.gameObject, iTween.Hash("scale", new Vector3(3, 3, 3), "time", 0.2f, "easetype", iTween.EaseType.easeInOutBounce));
-            iTween.ScaleTo(youSkulls_cmplt.transform.GetChild(2).transform.gameObject, iTween.Hash("scale", new Vector3(1, 1, 1), "time", 0f, "easetype", iTween.EaseType.easeInOutBounce));
+            iTween.ScaleFrom(youSkulls_cmplt.transform.GetChild(2).gameObject, iTween.Hash("scale", new Vector3(3, 3, 3), "time", 0.2f, "easetype", iTween.EaseType.easeInOutBounce));
+            iTween.ScaleTo(youSkulls_cmplt.transform.GetChild(2).gameObject, iTween.Hash("scale", new Vector3(1, 1, 1), "time", 0f, "easetype", iTween.EaseType.easeInOutBounce));
         }
         yield return new WaitForSeconds(1f);
         if (zombieSkulls_cmplt.transform.GetChild(0).gameObject.activeInHierarchy)
         {
-            iTween.ScaleFrom(zombieSkulls_cmplt.transform.GetChild(0).transform.gameObject, iTween.Hash("scale", new Vector3(3, 3, 3), "time", 0.2f, "easetype", iTween.EaseType.easeInOutBounce));
-            iTween.ScaleTo(zombieSkulls_cmplt.transform.GetChild(0).transform.gameObject, iTween.Hash("scale", new Vector3(1, 1, 1), "time", 0f, "easetype", iTween.EaseType.easeInOutBounce));
+            iTween.ScaleFrom(zombieSkulls_cmplt.transform.GetChild(0).gameObject, iTween.Hash("scale", new Vector3(3, 3, 3), "time", 0.2f, "easetype", iTween.EaseType.easeInOutBounce));
+            iTween.ScaleTo(zombieSkulls_cmplt.transform.GetChild(0).gameObject, iTween.Hash("scale", new Vector3(1, 1, 1), "time", 0f, "easetype", iTween.EaseType.easeInOutBounce));
         }
         yield return new WaitForSeconds(0.6f);
         if (zombieSkulls_cmplt.transform.GetChild(1).gameObject.activeInHierarchy)
         {
-            iTween.ScaleFrom(zombieSkulls_cmplt.transform.GetChild(1).transform.gameObject, iTween.Hash("scale", new Vector3(3, 3, 3), "time", 0.2f, "easetype", iTween.EaseType.easeInOutBounce));
-            iTween.ScaleTo(zombieSkulls_cmplt.transform.GetChild(1).transform.gameObject, iTween.Hash("scale", new Vector3(1, 1, 1), "time", 0f, "easetype", iTween.EaseType.easeInOutBounce));
+            iTween.ScaleFrom(zombieSkulls_cmplt.transform.GetChild(1).gameObject, iTween.Hash("scale", new Vector3(3, 3, 3), "time", 0.2f, "easetype", iTween.EaseType.easeInOutBounce));
+            iTween.ScaleTo(zombieSkulls_cmplt.transform.GetChild(1).gameObject, iTween.Hash("scale", new Vector3(1, 1, 1), "time", 0f, "easetype", iTween.EaseType.easeInOutBounce));
         }
         yield return new WaitForSeconds(0.6f);
         if (zombieSkulls_cmplt.transform.GetChild(2).gameObject.activeInHierarchy)
         {
-            iTween.ScaleFrom(zombieSkulls_cmplt.transform.GetChild(2).transform.gameObject, iTween.Hash("scale", new Vector3(3, 3, 3), "time", 0.2f, "easetype", iTween.EaseType.easeInOutBounce));
-            iTween.ScaleTo(zombieSkulls_cmplt.transform.GetChild(2).transform.gameObject, iTween.Hash("scale", new Vector3(1, 1, 1), "time", 0f, "easetype", iTween.EaseType.easeInOutBounce));
+            iTween.ScaleFrom(zombieSkulls_cmplt.transform.GetChild(2).gameObject, iTween.Hash("scale", new Vector3(3, 3, 3), "time", 0.2f, "easetype", iTween.EaseType.easeInOutBounce));
+            iTween.ScaleTo(zombieSkulls_cmplt.transform.GetChild(2).gameObject, iTween.Hash("scale", new Vector3(1, 1, 1), "time", 0f, "easetype", iTween.EaseType.easeInOutBounce));
         }
     }
 
@@ -273,7 +273,7 @@ public class TaskManager : MonoBehaviour
            
             for (int i = 0; i < objs.Length; i++)
             {
-                objs[i].transform.gameObject.GetComponent<Animator>().StartPlayback();
+                objs[i].GetComponent<Animator>().StartPlayback();
             }
 
             if (human1 != null)
@@ -312,7 +312,7 @@ public class TaskManager : MonoBehaviour
 
             for (int i = 0; i < objs.Length; i++)
             {
-                objs[i].transform.gameObject.GetComponent<Animator>().StartPlayback();
+                objs[i].GetComponent<Animator>().StartPlayback();
             }
 
             if (human1 != null)

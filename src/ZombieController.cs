@@ -48,7 +48,7 @@ public class ZombieController : MonoBehaviour {
         {
             // Integer Random.Range excludes its max, so any child can be chosen.
             int index = Random.Range(0, transform.childCount);
-            Vector3 spawnPosition = new Vector3(this.transform.GetChild(index).transform.position.x, spawnValues.y - 3, this.transform.GetChild(index).transform.position.z);
+            Vector3 spawnPosition = new Vector3(this.transform.GetChild(index).position.x, spawnValues.y - 3, this.transform.GetChild(index).position.z);
             GameObject toInstantiate = GetTargetZombie();
             GameObject newzombie = Instantiate(toInstantiate, spawnPosition, Quaternion.Euler(0, 180, 0));
             newzombie.transform.parent = ARZombieGen.transform;

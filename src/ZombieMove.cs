@@ -62,19 +62,19 @@ public class ZombieMove : MonoBehaviour
             humanBar1 = GameObject.Find("humanhealthbar1");
             // Only the first object named TargetPoint is found. The names must match the scene
             // exactly.
-            targetPt1 = GameObject.Find("TargetPoint").gameObject;
+            targetPt1 = GameObject.Find("TargetPoint");
         }
         if (human2 != null)
         {
             HumanHealthValue2 = GameObject.Find("healthValue2").GetComponent<TextMesh>(); // For health value of specified human
             humanBar2 = GameObject.Find("humanhealthbar2");
-            targetPt2 = GameObject.Find("TargetPoint (1)").gameObject;
+            targetPt2 = GameObject.Find("TargetPoint (1)");
         }
         if (human3 != null)
         {
             HumanHealthValue3 = GameObject.Find("healthValue3").GetComponent<TextMesh>(); // For health value of specified human
             humanBar3 = GameObject.Find("humanhealthbar3");
-            targetPt3 = GameObject.Find("TargetPoint (2)").gameObject;
+            targetPt3 = GameObject.Find("TargetPoint (2)");
         }
         TotalHumanHealthValue = GameObject.Find("TotalHumanHealthValue").GetComponent<TextMesh>();// For total health value of humans earned
         ZombieHealthBar = this.transform.GetChild(0).gameObject;
@@ -85,7 +85,7 @@ public class ZombieMove : MonoBehaviour
         // followed.
         for (int i = 0; i < TargetPointsObj.transform.childCount; i++)
         {
-            targetPointsList.Add(TargetPointsObj.transform.GetChild(i).transform.position); // to make list of target points avaliable 
+            targetPointsList.Add(TargetPointsObj.transform.GetChild(i).position); // to make list of target points avaliable 
         }
         // Random.Range with ints excludes the upper bound, so any index in the list can be picked.
         // An empty TargetPoints throws here.
@@ -276,7 +276,7 @@ public class ZombieMove : MonoBehaviour
             {
                 Sounds.transform.GetChild(1).GetComponent<AudioSource>().Play();
             }
-            if ((TargetHuman.gameObject).name == "Human1") 
+            if (TargetHuman.name == "Human1") 
             {
                 if (!isValue1Zero)
                 {
@@ -306,7 +306,7 @@ public class ZombieMove : MonoBehaviour
                     AfterAnyHumanDead(TargetHuman);
                 }
             }
-            else if ((TargetHuman.gameObject).name == "Human2")
+            else if (TargetHuman.name == "Human2")
             {
                 if (!isValue2Zero)
                 {
@@ -330,7 +330,7 @@ public class ZombieMove : MonoBehaviour
                     AfterAnyHumanDead(TargetHuman);
                 }
             }
-            else if ((TargetHuman.gameObject).name == "Human3")
+            else if (TargetHuman.name == "Human3")
             {
                 if (!isValue3Zero)
                 {
@@ -389,7 +389,7 @@ public class ZombieMove : MonoBehaviour
         }
         // The parent of the human is destroyed, so the human and its sprite go together.
         // TargetHuman must still be set here.
-        Destroy(TargetHuman.gameObject.transform.parent.gameObject); // destroy Human Sprite  of current target
+        Destroy(TargetHuman.transform.parent.gameObject); // destroy Human Sprite  of current target
         // The movement flags are reset so Update walks the zombie toward the new EndTarget again.
         isZombieMove = true;
         isReachTarget = false;
@@ -436,7 +436,7 @@ public class ZombieMove : MonoBehaviour
             {
                 Sounds.transform.GetChild(1).GetComponent<AudioSource>().Play();
             }
-            if ((TargetHuman.gameObject).name == "Human1")
+            if (TargetHuman.name == "Human1")
             {
                 if (!isValue1Zero)
                 {
@@ -458,7 +458,7 @@ public class ZombieMove : MonoBehaviour
                     AfterAnyHumanDead(TargetHuman);
                 }
             }
-            else if ((TargetHuman.gameObject).name == "Human2")
+            else if (TargetHuman.name == "Human2")
             {
                 if (!isValue2Zero)
                 {
@@ -480,7 +480,7 @@ public class ZombieMove : MonoBehaviour
                     AfterAnyHumanDead(TargetHuman);
                 }
             }
-            else if ((TargetHuman.gameObject).name == "Human3")
+            else if (TargetHuman.name == "Human3")
             {
                 if (!isValue3Zero)
                 {
@@ -518,7 +518,7 @@ public class ZombieMove : MonoBehaviour
             {
                 Sounds.transform.GetChild(1).GetComponent<AudioSource>().Play();
             }
-            if ((TargetHuman.gameObject).name == "Human1")
+            if (TargetHuman.name == "Human1")
             {
                 if (!isValue1Zero)
                 {
@@ -540,7 +540,7 @@ public class ZombieMove : MonoBehaviour
                     AfterAnyHumanDead(TargetHuman);
                 }
             }
-            else if ((TargetHuman.gameObject).name == "Human2")
+            else if (TargetHuman.name == "Human2")
             {
                 if (!isValue2Zero)
                 {
@@ -562,7 +562,7 @@ public class ZombieMove : MonoBehaviour
                     AfterAnyHumanDead(TargetHuman);
                 }
             }
-            else if ((TargetHuman.gameObject).name == "Human3")
+            else if (TargetHuman.name == "Human3")
             {
                 if (!isValue3Zero)
                 {
@@ -601,7 +601,7 @@ public class ZombieMove : MonoBehaviour
             {
                 Sounds.transform.GetChild(1).GetComponent<AudioSource>().Play();
             }
-            if ((TargetHuman.gameObject).name == "Human1")
+            if (TargetHuman.name == "Human1")
             {
                 if (!isValue1Zero)
                 {
@@ -623,7 +623,7 @@ public class ZombieMove : MonoBehaviour
                     AfterAnyHumanDead(TargetHuman);
                 }
             }
-            else if ((TargetHuman.gameObject).name == "Human2")
+            else if (TargetHuman.name == "Human2")
             {
                 if (!isValue2Zero)
                 {
@@ -645,7 +645,7 @@ public class ZombieMove : MonoBehaviour
                     AfterAnyHumanDead(TargetHuman);
                 }
             }
-            else if ((TargetHuman.gameObject).name == "Human3")
+            else if (TargetHuman.name == "Human3")
             {
                 if (!isValue3Zero)
                 {
@@ -684,7 +684,7 @@ public class ZombieMove : MonoBehaviour
             {
                 Sounds.transform.GetChild(1).GetComponent<AudioSource>().Play();
             }
-            if ((TargetHuman.gameObject).name == "Human1")
+            if (TargetHuman.name == "Human1")
             {
                 if (!isValue1Zero)
                 {
@@ -706,7 +706,7 @@ public class ZombieMove : MonoBehaviour
                     AfterAnyHumanDead(TargetHuman);
                 }
             }
-            else if ((TargetHuman.gameObject).name == "Human2")
+            else if (TargetHuman.name == "Human2")
             {
                 if (!isValue2Zero)
                 {
@@ -728,7 +728,7 @@ public class ZombieMove : MonoBehaviour
                     AfterAnyHumanDead(TargetHuman);
                 }
             }
-            else if ((TargetHuman.gameObject).name == "Human3")
+            else if (TargetHuman.name == "Human3")
             {
                 if (!isValue3Zero)
                 {
@@ -768,7 +768,7 @@ public class ZombieMove : MonoBehaviour
             {
                 Sounds.transform.GetChild(1).GetComponent<AudioSource>().Play();
             }
-            if ((TargetHuman.gameObject).name == "Human1")
+            if (TargetHuman.name == "Human1")
             {
                 if (!isValue1Zero)
                 {
@@ -790,7 +790,7 @@ public class ZombieMove : MonoBehaviour
                     AfterAnyHumanDead(TargetHuman);
                 }
             }
-            else if ((TargetHuman.gameObject).name == "Human2")
+            else if (TargetHuman.name == "Human2")
             {
                 if (!isValue2Zero)
                 {
@@ -812,7 +812,7 @@ public class ZombieMove : MonoBehaviour
                     AfterAnyHumanDead(TargetHuman);
                 }
             }
-            else if ((TargetHuman.gameObject).name == "Human3")
+            else if (TargetHuman.name == "Human3")
             {
                 if (!isValue3Zero)
                 {
@@ -851,7 +851,7 @@ public class ZombieMove : MonoBehaviour
             {
                 Sounds.transform.GetChild(1).GetComponent<AudioSource>().Play();
             }
-            if ((TargetHuman.gameObject).name == "Human1")
+            if (TargetHuman.name == "Human1")
             {
                 if (!isValue1Zero)
                 {
@@ -873,7 +873,7 @@ public class ZombieMove : MonoBehaviour
                     AfterAnyHumanDead(TargetHuman);
                 }
             }
-            else if ((TargetHuman.gameObject).name == "Human2")
+            else if (TargetHuman.name == "Human2")
             {
                 if (!isValue2Zero)
                 {
@@ -895,7 +895,7 @@ public class ZombieMove : MonoBehaviour
                     AfterAnyHumanDead(TargetHuman);
                 }
             }
-            else if ((TargetHuman.gameObject).name == "Human3")
+            else if (TargetHuman.name == "Human3")
             {
                 if (!isValue3Zero)
                 {
