@@ -17,7 +17,7 @@ public class TaskManager : MonoBehaviour
     private float minutes, seconds, zombiePercentCalculate, humanPercentCalculate;
     private string IntroText;
     public int KillZombies;
-    int i, level_no;
+    int blinkFrames, level_no;
     public static int noOfZombies;
     public bool IsWinner, isFailed, isStartGame, _isWaitForHelp;
     public static bool IsIntroduceOver;
@@ -102,7 +102,7 @@ public class TaskManager : MonoBehaviour
         noOfZombies = 0;
         minutes = 0;
         seconds = 0;
-        i = 0;
+        blinkFrames = 0;
         // Both sides start at 1000, which is the full-health value assumed by every percent and
         // fill calculation in Update.
         totalZombieValue = 1000;
@@ -476,23 +476,23 @@ public class TaskManager : MonoBehaviour
         {
             if (!colorChange)
             {
-                if (i > 10)
+                if (blinkFrames > 10)
                 {
                     UITimer.color = Color.black;
                     colorChange = true;
-                    i = 0;
+                    blinkFrames = 0;
                 }
-                i++;
+                blinkFrames++;
             }
             else
             {
-                if (i > 10)
+                if (blinkFrames > 10)
                 {
                     UITimer.color = Color.red;
                     colorChange = false;
-                    i = 0;
+                    blinkFrames = 0;
                 }
-                i++;
+                blinkFrames++;
             }
         }
     }

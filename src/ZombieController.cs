@@ -7,7 +7,7 @@ public class ZombieController : MonoBehaviour {
     public GameObject[] zombie;
     GameObject ARtargetobj;
     public Vector3 spawnValues;
-    bool ZombieCount;
+    bool isSpawnBlocked;
     public float startWait;
     public float interval;
     /// <summary>
@@ -22,28 +22,28 @@ public class ZombieController : MonoBehaviour {
     // Use this for initialization
     IEnumerator Start () {
         ARtargetobj = GameObject.Find("ARTarget");
-        ZombieCount = true;
+        isSpawnBlocked = true;
         yield return new WaitForSeconds(startWait);
-        ZombieCount = false;
+        isSpawnBlocked = false;
         ARZombieGen = GameObject.Find("ARZombieGen");
     }
 	
 	// Update is called once per frame
 	void Update () {
-        // Spawns only when not paused, not failed and not in the active Endless state. ZombieCount
-        // blocks a new wave until the current one ends.
-        if (ZombieCount==false && PauseEndlesswithoutAR._isPaused_E==false && ARtargetobj.GetComponent<ARTargetPoint>().isfailed == false && Vuforia.DefaultTrackableEventHandlerEndless.IsInActiveEndless == false)
+        // Spawns only when not paused, not failed and not in the active Endless state. isSpawnBlocked
+        // stays set from the start of a wave until it ends.
+        if (isSpawnBlocked==false && PauseEndlesswithoutAR._isPaused_E==false && ARtargetobj.GetComponent<ARTargetPoint>().isfailed == false && Vuforia.DefaultTrackableEventHandlerEndless.IsInActiveEndless == false)
         {
-            if (ZombieCount == false)
+            if (isSpawnBlocked == false)
             {
                 StartCoroutine(SpawnWaves()); 
-                ZombieCount = true; 
+                isSpawnBlocked = true; 
             }
         }
     }
     IEnumerator SpawnWaves()
     {
-        // One zombie per wave, then a wait of interval before ZombieCount is released.
+        // One zombie per wave, then a wait of interval before isSpawnBlocked is released.
         for (int i = 0; i < 1; i++)
         {
             // Integer Random.Range excludes its max, so any child can be chosen.
@@ -56,7 +56,7 @@ public class ZombieController : MonoBehaviour {
             yield return new WaitForSeconds(interval);
 
         }
-        ZombieCount = false;
+        isSpawnBlocked = false;
     }
 
     GameObject GetTargetZombie(){
